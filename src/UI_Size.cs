@@ -1,0 +1,62 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps UI elements in proportion to a 1280x752 design screen.
+/// </summary>
+public class UI_Size : MonoBehaviour {
+	
+	
+	public GameObject[] UI_a;
+	public GameObject[] UI_b;
+	public Vector2    size = new Vector2(1280,752);
+	public Vector3    offest = new Vector2(0,0);
+	/// <summary>
+	/// Sized for 10 entries; more tagged objects than that overflow the array.
+	/// </summary>
+	public Vector3[]  initScale = new Vector3[10];
+	public Vector3[]  initPosition = new Vector3[10];
+	public static string aaaa = "abccde";
+	
+	void Start ( ) {
+	UI_a = GameObject.FindGameObjectsWithTag("UI_S");
+	UI_b = GameObject.FindGameObjectsWithTag("UI_M"); 
+		int i = 0;
+		foreach( GameObject UI in UI_a ) {
+			initScale[i] = UI.transform.localScale;
+			i++;
+		}
+		int o = 0;
+		foreach( GameObject UI in UI_b ) {
+			initPosition[o] = UI.transform.position;
+			o++;
+		}
+	}
+	
+	void Update ( ) {
+		// Widths scale by the change in aspect, e.g. 1920x1080 gives 1.778/1.702, about 1.04 times
+		// as wide.
+		float defaultScale = size.x/size.y;
+		float CurrentScale = (float) Screen.width/(float) Screen.height;
+		int o = 0;
+		foreach( GameObject UI in UI_a ){
+			UI.transform.localScale = new Vector3(initScale[o].x*CurrentScale/defaultScale,initScale[o].y,1);
+			o++;
+		}
+	
+		GameObject cam = GameObject.Find("Camera_UI") as GameObject;
+		// The bottom-left corner of the screen in world space; its mirror image pos_4 pins each
+		// "UI_M" object to the bottom-right corner.
+		Vector3 pos = cam.gameObject.camera.ScreenToWorldPoint(new Vector3(0,0,0));
+		Vector3 pos_1 = new Vector3(pos.x,-pos.y,0);
+		Vector3 pos_2 = new Vector3(-pos.x,-pos.y,0);
+		Vector3 pos_3 = new Vector3(pos.x,pos.y,0);
+		Vector3 pos_4 = new Vector3(-pos.x,pos.y,0);
+		int o2 = 0;
+		foreach( GameObject UI in UI_b ){
+			UI.transform.position = new Vector3(pos_4.x,pos_4.y,0);
+			o2++;
+		}
+	
+	}
+		
+}
