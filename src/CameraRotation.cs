@@ -5,7 +5,7 @@ using UnityEngine;
 // DampingRotation是旋转动画所使用的差值
 // DampingScale是缩放动画所使用的差值
 
-public class rotation : MonoBehaviour {
+public class CameraRotation : MonoBehaviour {
 	public float SpeedX = 25.0f;
 	public float SpeedY = 25.0f;
 	public float SpeedS = 25.0f;
@@ -30,7 +30,11 @@ public class rotation : MonoBehaviour {
 	public float x;  //横向视角大小
 	public float y;  //纵向视角大小
 
-	public string state;
+	// "rot" while orbiting; callers set another state while a control or the info panel has the pointer.
+	public string state = "rot";
+	public int scences;
+	public string car_360;
+	public string UIState;
 	// 缓动位置
 	private Vector3 velocity = Vector3.zero;
 	// 是否需要阻尼效果
@@ -80,14 +84,14 @@ public class rotation : MonoBehaviour {
 
 		Time.timeScale = (1);
 
-		if(Input.GetMouseButtonDown(0))
+		if(Input.GetMouseButtonDown(0) && state == "rot")
 		{
 			x = x + Input.GetAxis("Mouse X") * SpeedX * 2;
 			y = y - Input.GetAxis("Mouse Y") * SpeedY * 2; //鼠标移动角度
 			y = ClampAngle(y, yMinLimit, yMaxLimit);
 		}
 
-		if (Input.touchCount == 1) {
+		if (Input.touchCount == 1 && state == "rot") {
 			test = ("touch: down");
 			if (Input.GetTouch(0).phase == TouchPhase.Moved) {
 				clickTest ++;
@@ -134,7 +138,7 @@ public class rotation : MonoBehaviour {
 		if (Input.touchCount != 2) {
 			tempDistance = 0;
 		}
-		if (Input.touchCount == 2) {
+		if (Input.touchCount == 2 && state == "rot") {
 			Vector2 zoom1 = Input.GetTouch (0).position;
 			Vector2 zoom2 = Input.GetTouch (1).position;
 			Vector2 midPoint = zoom1 - (zoom1 - zoom2) / 2;
