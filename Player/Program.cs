@@ -160,7 +160,10 @@ public class Host
 		foreach (Camera cam in cameras)
 		{
 			Vector3 p = cam.WorldToScreenPoint(g.transform.position);
-			if (p.z < 0 || p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height) continue;
+			if (!(p.z > 0)) continue;
+			// A wide object whose middle is off the screen is pointed at on the screen's edge.
+			if (byCollider) p = new Vector3(Mathf.Clamp(p.x, 1, Screen.width - 1), Mathf.Clamp(p.y, 1, Screen.height - 1), p.z);
+			else if (p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height) continue;
 			if (!byCollider || Physics.RaycastAll(cam.ScreenPointToRay(p), float.PositiveInfinity).Any(h => h.collider.gameObject == g))
 				return new Vector3(p.x, p.y, 0);
 		}

@@ -7,7 +7,7 @@ using UnityEngine;
 /// <summary>
 /// The scenes as a scene file would hold them. A row: name, parent, tag, kind, then world
 /// position and world scale (missing numbers are 0 and 1). Kind letters: r renderer, c box
-/// collider, t TextMesh, k camera, b a UI button (renderer, collider, tag UI, 12 by 10).
+/// collider, h renderer off at start, t TextMesh, k camera, b a UI button (renderer, collider, tag UI, 12 by 10).
 /// </summary>
 public static class Scenes
 {
@@ -29,15 +29,15 @@ public static class Scenes
 		"UI_toogel Menu_SC1 - b -83.31476 -55", "UI_toogle_M UI_toogel - r -83.31476 -55 -1", "UI_toogle_text UI_toogel - t -83.31476 -55 -1",
 		"Cars_ToggleInfos Menu_SC1 - b -52.68507 -55", "Cars_ToggleMarks Menu_SC1 - b -3.108562 -55", "NewUI_Option_mark Menu_SC1 - b 30 -55",
 		"shoot_1 Menu_SC1 - b 50 -55", "shoot_2 Menu_SC1 - b 65 -55", "shoot_3 Menu_SC1 - b 80 -55",
-		"shoot_1_b Menu_SC1 - r 50 -55 1", "shoot_2_b Menu_SC1 - r 65 -55 1", "shoot_3_b Menu_SC1 - r 80 -55 1",
+		"shoot_1_b Menu_SC1 - rh 50 -55 1", "shoot_2_b Menu_SC1 - r 65 -55 1", "shoot_3_b Menu_SC1 - rh 80 -55 1",
 		"Re_color_02 Menu_SC1 - b -80 -40", "Re_color_03 Menu_SC1 - b -65 -40", "Re_color_04 Menu_SC1 - b -50 -40", "Re_color_07 Menu_SC1 - b -35 -40",
 		"Re_color_08 Menu_SC1 - b -20 -40", "Re_color_09 Menu_SC1 - b -5 -40", "Re_color_10 Menu_SC1 - b 10 -40",
 		"Cars_outside Menu_SC1 - b 30 -40", "Cars_inside Menu_SC1 - b 50 -40",
 		"Menu_SC2", "Menu_SC2_Toogle - - b -82 0", "arr_2 Menu_SC2_Toogle - r -82 0 1",
 		"UI_Power", "UI_push UI_Power UI b -80 -55", "UI_brake UI_Power UI b -65 -55", "UI_H UI_Power UI b -50 -55", "UI_EV UI_Power UI b -35 -55",
 		"UI_HEV UI_Power UI b -20 -55", "UI_Switch UI_Power UI b -5 -55", "UI_pps_1 UI_Power UI b 10 -55", "UI_pps_2 UI_Power UI b 25 -55", "BLBL UI_Power UI b 40 -55",
-		"UI_push_hi UI_Power - r -80 -55 1", "UI_brake_hi UI_Power - r -65 -55 1", "UI_H_no UI_Power - r -50 -55 1",
-		"UI_ECO UI_Power - r -5 -55 1", "UI_SP UI_Power - r -5 -55 1", "BLBL_b UI_Power - r 40 -55 1", "BLBL_c UI_Power - r 40 -55 1",
+		"UI_push_hi UI_Power - rh -80 -55 1", "UI_brake_hi UI_Power - rh -65 -55 1", "UI_H_no UI_Power - r -50 -55 1",
+		"UI_ECO UI_Power - r -5 -55 1", "UI_SP UI_Power - r -5 -55 1", "BLBL_b UI_Power - rh 40 -55 1", "BLBL_c UI_Power - rh 40 -55 1",
 		"W1 UI_Power - t -60 35", "W2 UI_Power - t -20 35", "W3 UI_Power - t 20 35",
 		"watchPoint_1 UI_Power - r -60 25", "watchPoint_2 UI_Power - r -20 25", "watchPoint_3 UI_Power - r 20 25",
 		"PowerType UI_Power - t 0 10", "mmdd UI_Power - t 60 40", "mmddd UI_Power - t 60 30", "TimeValue UI_Power - t 60 20",
@@ -55,10 +55,10 @@ public static class Scenes
 		"Menu_SC4", "Menu_SC4_Toogle - - b -82 0", "arr_4 Menu_SC4_Toogle - r -82 0 1", "More_Links Menu_SC4 - b 0 -55",
 		"UI_Score", "UI_Rebuilt_INDEX", "Light_On", "CheckTimes - - r", "Shader_a - - r", "lists - - r",
 		"Bar_S - UI_S r 0 -64 2 180 4", "Logo_M - UI_M r",
-		"Mark", "Mark_Inside Mark Mark rc -100 -1850 -100 20 20 20", "Mark_Outside Mark Mark rc 100 -1850 -100 20 20 20",
+		"Mark", "Mark_Inside Mark Mark rc -100 -1850 -100 20 20 20", "Mark_Outside Mark Mark rc 30 -1870 60 10 10 10",
 		"Mark_001 Mark Mark rc 0 -1800 -100 20 20 20",
-		"Inif_001 - Inif r 5000", "Inif_T_001 - Inif r 5000", "Inif_mask - Inif r 5000 0 1", "Inif_T_mask - Inif r 5000 0 1",
-		"Inif_T_all - Inif r 5000", "Inif_000_d - Inif r 400 200",
+		"Inif_001 - Inif rh 5000", "Inif_T_001 - Inif rh 5000", "Inif_mask - Inif rh 5000 0 1", "Inif_T_mask - Inif rh 5000 0 1",
+		"Inif_T_all - Inif rh 5000", "Inif_000_d - Inif rh 400 200",
 		"V_FaDongji - - r -40 -1950", "V_Biansuqi - - r 0 -1950", "V_DianDongji - - r 40 -1950",
 		"V_DianjiCtrl - - r -40 -1950 40", "V_Dianchi - - r 0 -1950 40", "V_DianchiCtrl - - r 40 -1950 40",
 		"MDT1 - - r -40 -1920", "MDT2 - - r 0 -1920", "MDT4 - - r 40 -1920", "MDT5 - - r -40 -1920 40", "MDT6 - - r 0 -1920 40", "MDT7 - - r 40 -1920 40",
@@ -73,23 +73,28 @@ public static class Scenes
 		"009_P_DianjiCtrl", "021_LightC", "022_LightD", "014_Chair", "010_P_Dianchi", "011_P_DianchiCtrl", "019_LightA", "020_LightB",
 	};
 
+	// UI_Camera sees the buttons around the origin; Obj_Camera sees the object list and the stage,
+	// 5000 to the right, so that each camera's rays meet only its own objects.
 	static readonly string[] Placement = {
-		"Main_Camera - MainCamera k 0 0 -10", "UI_Camera - - k 0 0 -100", "Obj_Camera - - k 0 0 -100", "Target - - - 0 0 50",
+		"Main_Camera - MainCamera k 0 0 -10", "UI_Camera - - k 0 0 -100", "Obj_Camera - - k 5000 0 -100", "Target - - - 5000 0 50",
 		"UI_Grp", "B1 UI_Grp UI rc -450 200 0 80 60", "B2 UI_Grp UI rc -450 100 0 80 60", "B3 UI_Grp UI rc -450 0 0 80 60",
 		"B4 UI_Grp UI rc -450 -100 0 80 60", "B5 UI_Grp UI rc -450 -200 0 80 60",
-		"sc1 - - r 0 0 200 600 600", "sc2 - - r 0 0 200 600 600", "sc3 - - r 0 0 200 600 600", "sc4 - - r 0 0 200 600 600", "sc5 - - r 0 0 200 600 600",
-		"Stage - - c -20 0 150 760 760", "CarBody - Car r -100 -250 100", "CarWheels - Car r 100 -250 100",
-		"Obj_Size - - - 437 0 0 150 600", "UI_Grp_Obj", "ObjMove UI_Grp_Obj", "ObjBack ObjMove ObjBack c 0 0 0 150 600",
-		"Sofa ObjMove Obj rc 0 150 -1 100 80", "Lamp ObjMove Obj rc 0 50 -1 100 80", "Quad ObjMove Obj rc 0 -50 -1 100 80",
-		"_Sofa - - r 0 0 0 60 60", "_Lamp - - r 0 0 0 60 60", "_Quad - - r 0 0 0 60 60",
-		"Car_Sofa - - rc -200 150 90 80 80", "Car_Lamp - - rc 0 150 90 80 80", "Car_Quad - - rc 200 150 90 80 80",
-		"Pedestal - - - 0 0 300", "Model Pedestal - r 0 0 300", "Diagnostics",
+		"sc1 - - r 0 0 200 600 600", "sc2 - - rh 0 0 200 600 600", "sc3 - - rh 0 0 200 600 600", "sc4 - - rh 0 0 200 600 600", "sc5 - - rh 0 0 200 600 600",
+		"Stage - - c 5000 50 150 400 400", "CarBody - Car r 4900 -250 100", "CarWheels - Car r 5100 -250 100",
+		"Obj_Size - - - 5437 0 0 150 600", "UI_Grp_Obj - - - 5437", "ObjMove UI_Grp_Obj - - 5437", "ObjBack ObjMove ObjBack c 5437 0 0 150 600",
+		"Sofa ObjMove Obj rc 5437 150 -1 100 80", "Lamp ObjMove Obj rc 5437 50 -1 100 80", "Quad ObjMove Obj rc 5437 -50 -1 100 80",
+		"_Sofa - - rh 5000 0 0 60 60", "_Lamp - - rh 5000 0 0 60 60", "_Quad - - rh 5000 0 0 60 60",
+		"Car_Sofa - - rhc 4850 150 90 80 80", "Car_Lamp - - rhc 5000 150 90 80 80", "Car_Quad - - rhc 5150 150 90 80 80",
+		"Pedestal - - - 0 -300 300", "Model Pedestal - rc 0 -300 300 40 40 40", "Diagnostics",
 	};
 
-	static readonly string[][] Scripts = {
+	// The scripts of each object, in the order the engine runs them.
+	static readonly string[][] ShowroomScripts = {
 		new[] { "Scenes", "ScenesSwitch", "UI_Power", "UI_Rebulit_2", "UI_Decal", "HigScore" },
 		new[] { "Main_Camera", "CameraRotation", "HeiLy", "Mark", "CarRool" },
 		new[] { "Camera_UI", "UI_Size" }, new[] { "FX", "PowerRun" },
+	};
+	static readonly string[][] PlacementScripts = {
 		new[] { "UI_Camera", "OnClick", "UI_SCALE" }, new[] { "Obj_Camera", "CameraHitCar", "CameraHitObj", "UI_UpdateObj" },
 		new[] { "Model", "Rotation_Obj" }, new[] { "Diagnostics", "test", "NewBehaviourScript" },
 	};
@@ -101,7 +106,7 @@ public static class Scenes
 		List<string> rows = new List<string>(Showroom);
 		for (int i = 0; i < Parts.Length; i++)
 		{
-			string n = Parts[i].Substring(0, 3), at = (-100 + 50 * (i % 5)) + " -1900 " + (-100 + 50 * (i / 5));
+			string n = Parts[i].Substring(0, 3), at = (-80 + 40 * (i % 5)) + " -1900 " + (-40 + 40 * (i / 5));
 			float tray = 274 + (i < 9 ? -360 + 20 * i : i < 17 ? -280 + 20 * i : -260 + 20 * i);
 			foreach (string side in new[] { "V", "C" })
 			{
@@ -123,8 +128,7 @@ public static class Scenes
 		GameObject.Find("UI_Decal").transform.position = new Vector3(0, -500, 0);
 
 		AudioSource music = GameObject.Find("Scenes").AddComponent<AudioSource>();
-		Attach();
-		GameObject.Find("Main_Camera").name = "Main Camera";
+		Attach(ShowroomScripts);
 		Get<CameraRotation>().target = GameObject.Find("Target").transform;
 		Get<HeiLy>().UIP = Get<UI_Power>();
 		Get<ScenesSwitch>().music_s_6 = music;
@@ -145,19 +149,16 @@ public static class Scenes
 			cam.orthographicSize = 384;
 			cam.depth = 1;
 		}
-		foreach (string copy in new[] { "_Sofa", "_Lamp", "_Quad", "Car_Sofa", "Car_Lamp", "Car_Quad" }) GameObject.Find(copy).renderer.enabled = false;
-		Attach();
-		GameObject.Find("Main_Camera").name = "Main Camera";
+		Attach(PlacementScripts);
 	}
 
 	static T Get<T>() where T : Component { return Engine.objects.Select(g => g.GetComponent<T>()).First(c => c != null); }
 
-	static void Attach()
+	static void Attach(string[][] scripts)
 	{
-		foreach (string[] row in Scripts)
+		foreach (string[] row in scripts)
 		{
 			GameObject g = GameObject.Find(row[0]);
-			if (g == null) continue;
 			foreach (string script in row.Skip(1))
 				typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(typeof(ScenesSwitch).Assembly.GetType(script)).Invoke(g, null);
 		}
@@ -185,6 +186,7 @@ public static class Scenes
 			g.transform.position = new Vector3(n[0], n[1], n[2]);
 			g.transform.localScale = scale;
 			if (kind.Contains("r")) g.AddComponent<Renderer>().material = new Material(w[0]);
+			if (kind.Contains("h")) g.renderer.enabled = false;
 			if (kind.Contains("c")) g.AddComponent<Collider>();
 			if (kind.Contains("t")) g.AddComponent<TextMesh>();
 			if (kind.Contains("k")) g.AddComponent<Camera>();

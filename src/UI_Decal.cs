@@ -75,8 +75,8 @@ public class UI_Decal : MonoBehaviour {
 			if(solidObj.transform.position.x>Pos_St.x){
 				Stop=new Vector3(Pos_St.x,solidObj.transform.position.y,PosA_obj.z);
 			}
-			if(solidObj.transform.position.y<Pos_Ed.y){
-				Stop=new Vector3(Pos_Ed.y,solidObj.transform.position.x,PosA_obj.z);
+			if(solidObj.transform.position.x<Pos_Ed.x){
+				Stop=new Vector3(Pos_Ed.x,solidObj.transform.position.x,PosA_obj.z);
 			}
 		}
 		// Only x follows Stop; y and z stay where the panel is, so the up/down toggle must move y
@@ -185,6 +185,7 @@ public class UI_Decal : MonoBehaviour {
 		if(solidObj.transform.position.x-PosA_mouse.x<10 && hitOjb.name!="None"){
 			
 			Texture tx= Resources.Load(hitOjb.renderer.material.mainTexture.name) as Texture;
+			bodyMaterial.SetTexture("_MainTex",tx);
 		}
 		// Releasing always hands control back to the camera's rotate state, whatever was picked.
 		GV.state="rot";
