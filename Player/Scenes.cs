@@ -11,10 +11,11 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
-	// The UI sits around the origin, seen by Camera_UI (orthographic, 68 high each way); the car
-	// stands around Target, 1900 below, seen by the main camera. Positions are the shown ones.
+	// The UI sits around the origin, seen by Camera_UI (orthographic, 68 high each way), in front
+	// of "None", the backdrop that takes presses on no control; the car stands around Target, 1900
+	// below, seen by the main camera. Positions are the shown ones.
 	static readonly string[] Showroom = {
-		"Scenes", "None", "Target - - - 0 -1900 0", "Target2 - - - 0 -1880 0",
+		"Scenes", "None - - c 0 0 50 400 200", "Target - - - 0 -1900 0", "Target2 - - - 0 -1880 0",
 		"Main_Camera - MainCamera k 0 -1900 -500", "Camera_UI - - k 0 0 -100", "Camera_Inif - - k 5000 0 -100",
 		"Menu_main", "Main_home Menu_main - b -60 58", "Main_car Menu_main - b -40 58", "Main_enger Menu_main - b -20 58",
 		"Main_paint Menu_main - b 0 58", "Main_more Menu_main - b 20 58", "Sr_home Menu_main - b 40 58",
@@ -58,7 +59,7 @@ public static class Scenes
 		"Mark", "Mark_Inside Mark Mark rc -100 -1850 -100 20 20 20", "Mark_Outside Mark Mark rc 30 -1870 60 10 10 10",
 		"Mark_001 Mark Mark rc 0 -1800 -100 20 20 20",
 		"Inif_001 - Inif rh 5000", "Inif_T_001 - Inif rh 5000", "Inif_mask - Inif rh 5000 0 1", "Inif_T_mask - Inif rh 5000 0 1",
-		"Inif_T_all - Inif rh 5000", "Inif_000_d - Inif rh 400 200",
+		"Inif_T_all - Inif rh 5000", "Inif_000_d - - rh 400 200",
 		"V_FaDongji - - r -40 -1950", "V_Biansuqi - - r 0 -1950", "V_DianDongji - - r 40 -1950",
 		"V_DianjiCtrl - - r -40 -1950 40", "V_Dianchi - - r 0 -1950 40", "V_DianchiCtrl - - r 40 -1950 40",
 		"MDT1 - - r -40 -1920", "MDT2 - - r 0 -1920", "MDT4 - - r 40 -1920", "MDT5 - - r -40 -1920 40", "MDT6 - - r 0 -1920 40", "MDT7 - - r 40 -1920 40",

@@ -25,7 +25,25 @@ public class Play
 		return output.ToString();
 	}
 
-	public object Field(string path) { return Host.Field(path); }
+	/// <summary>Presses the mouse on the object and keeps it held for the given frames.</summary>
+	public void Press(string name, int frames = 1)
+	{
+		Input.mousePosition = host.PointOf(name).Value;
+		Input.mouseHeld = true;
+		Frames(frames);
+	}
+	public void Release() { Input.mouseHeld = false; Frames(1); }
+	public void Frames(int n) { for (int i = 0; i < n; i++) host.Frame(); }
+
 	public static GameObject Find(string name) { return GameObject.Find(name); }
-	public static T Script<T>() where T : Component { return GameObject.Find("Scenes").GetComponent<T>() ?? Camera.main.GetComponent<T>(); }
+	public static bool On(string name) { return Find(name).renderer.enabled; }
+	public static string Text(string name) { return Find(name).GetComponent<TextMesh>().text; }
+	public static Vector3 At(string name) { return Find(name).transform.position; }
+	public static T Script<T>() where T : Component
+	{
+		foreach (GameObject g in Engine.objects) if (g.GetComponent<T>() != null) return g.GetComponent<T>();
+		return null;
+	}
+	public static CameraRotation Orbit { get { return Script<CameraRotation>(); } }
+	public static Material Body { get { return Resources.Load("Car_Body") as Material; } }
 }
