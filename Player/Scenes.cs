@@ -153,7 +153,8 @@ public static class Scenes
 		Attach(PlacementScripts);
 	}
 
-	static T Get<T>() where T : Component { return Engine.objects.Select(g => g.GetComponent<T>()).First(c => c != null); }
+	/// <summary>The scene's first script of the type.</summary>
+	public static T Get<T>() where T : Component { return Engine.objects.Select(g => g.GetComponent<T>()).First(c => c != null); }
 
 	static void Attach(string[][] scripts)
 	{

@@ -39,11 +39,7 @@ public class Play
 	public static bool On(string name) { return Find(name).renderer.enabled; }
 	public static string Text(string name) { return Find(name).GetComponent<TextMesh>().text; }
 	public static Vector3 At(string name) { return Find(name).transform.position; }
-	public static T Script<T>() where T : Component
-	{
-		foreach (GameObject g in Engine.objects) if (g.GetComponent<T>() != null) return g.GetComponent<T>();
-		return null;
-	}
+	public static T Script<T>() where T : Component { return Scenes.Get<T>(); }
 	public static CameraRotation Orbit { get { return Script<CameraRotation>(); } }
 	public static Material Body { get { return Resources.Load("Car_Body") as Material; } }
 }
