@@ -20,15 +20,17 @@ public class Host
 	public static int Main(string[] args)
 	{
 		Host host = new Host(Console.Out);
-		host.Load(args.Length > 0 ? args[0] : "showroom");
+		host.Load(args.Length > 0 ? args[0] : "showroom", args.Length > 2 ? Int(args[1]) : 1024, args.Length > 2 ? Int(args[2]) : 768);
 		host.Run(Console.In);
 		return 0;
 	}
 
-	/// <summary>Builds the scene and runs its first frame, where the scripts start.</summary>
-	public void Load(string scene)
+	/// <summary>Builds the scene on a screen of the given size and runs its first frame, where the scripts start.</summary>
+	public void Load(string scene, int width = 1024, int height = 768)
 	{
 		Engine.Reset();
+		Screen.width = width;
+		Screen.height = height;
 		Scenes.Build(scene);
 		Frame();
 	}
@@ -177,7 +179,7 @@ public class Host
 		string s = name + (g.activeInHierarchy ? " active" : " inactive");
 		Renderer r = g.renderer;
 		if (r != null) s += " renderer=" + (r.enabled ? "on" : "off");
-		s += " position=" + g.transform.position + " rotation=" + g.transform.eulerAngles;
+		s += " position=" + g.transform.position + " rotation=" + g.transform.eulerAngles + " scale=" + g.transform.localScale;
 		if (g.GetComponent<TextMesh>() != null) s += " text=\"" + g.GetComponent<TextMesh>().text + "\"";
 		if (r != null)
 		{

@@ -83,16 +83,12 @@ public class PlacementTests
 	[Fact]
 	public void TheUIGroupFitsTheScreenAndButtonsKeepTheirAspect()
 	{
-		Engine.Reset();
-		Engine.log = TextWriter.Null;
-		Screen.width = 1280;
-		Screen.height = 720;
-		Scenes.Build("placement");
-		Engine.Frame();
+		new Play("placement", 1280, 720);
 		float wide = 384 * 1280 / 720f / 512;
 		Assert.Equal(wide, Find("UI_Grp").transform.localScale.x, 3);
 		Assert.Equal(1, Find("UI_Grp").transform.localScale.y, 3);
 		Assert.Equal(80 / wide, Find("B1").transform.localScale.x, 2);
+		Assert.Equal(-450 * wide, At("B1").x, 2);
 	}
 
 	[Fact]
@@ -125,6 +121,7 @@ public class PlacementTests
 		Assert.Equal(new Vector3(68 * 1024 / 768f, -68, 0), At("Logo_M"));
 		p.Run("screen 1920 1080");
 		Assert.Equal(180 * (1920 / 1080f) / (1280 / 752f), Find("Bar_S").transform.localScale.x, 2);
+		Assert.Contains("scale=(188.0, 4.0, 1.0)", p.Run("show Bar_S"));
 		Assert.Equal(new Vector3(68 * 1920 / 1080f, -68, 0), At("Logo_M"));
 	}
 

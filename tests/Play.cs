@@ -10,11 +10,11 @@ public class Play
 	public readonly StringWriter output = new StringWriter();
 	public readonly Host host;
 
-	public Play(string scene = "showroom")
+	public Play(string scene = "showroom", int width = 1024, int height = 768)
 	{
 		Engine.log = TextWriter.Null;
 		host = new Host(output);
-		host.Load(scene);
+		host.Load(scene, width, height);
 	}
 
 	/// <summary>Runs commands, one a line, and returns what the player printed for them.</summary>
