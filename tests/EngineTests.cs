@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -19,19 +20,8 @@ public class EngineTests
 		return orbit;
 	}
 
-	static void Drag(float dx, float dy)
-	{
-		Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(500, 300) } };
-		Engine.Frame();
-		for (int i = 1; i <= 10; i++)
-		{
-			Input.touches = new[] { new Touch { phase = TouchPhase.Moved, position = new Vector2(500 + dx * i / 10, 300 + dy * i / 10) } };
-			Engine.Frame();
-		}
-		Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2(500 + dx, 300 + dy) } };
-		Engine.Frame();
-		Input.touches = new Touch[0];
-	}
+	/// <summary>The player's one-finger swipe from (500, 300), on the scene built here.</summary>
+	static void Drag(float dx, float dy) { new Host(TextWriter.Null).Execute(FormattableString.Invariant($"swipe 500 300 {dx} {dy}")); }
 
 	[Fact]
 	public void OneFingerDragOrbitsWithinPitchLimitsOnlyInRotState()
