@@ -84,7 +84,7 @@ public class CameraRotation : MonoBehaviour {
 
 		Time.timeScale = (1);
 
-		if(Input.GetMouseButtonDown(0) && state == "rot")
+		if(Input.touchCount < 1 && Input.GetMouseButton(0) && state == "rot")
 		{
 			x = x + Input.GetAxis("Mouse X") * SpeedX * 2;
 			y = y - Input.GetAxis("Mouse Y") * SpeedY * 2; //鼠标移动角度

@@ -179,14 +179,16 @@ public class HeiLy : MonoBehaviour {
 					ECOr.enabled = false;
 					SPr.enabled = true;
 					UIP.Sport = true;
-					// ECO_Sport is 3 for sport and 1 for economy. Each branch sets only its own
-					// flag, so the previous Sport or ECO flag stays set.
+					UIP.ECO = false;
+					// ECO_Sport is 3 for sport and 1 for economy. Each branch sets its own flag and
+					// clears the other.
 					UIP.ECO_Sport = 3;
 				}
 				if(tag[1]=="Economical"){
 					ECOr.enabled = true;
 					SPr.enabled = false;
 					UIP.ECO = true;
+					UIP.Sport = false;
 					UIP.ECO_Sport = 1;
 				}
 				// m is written here and again when a "状态" message arrives, so it holds whichever
@@ -228,7 +230,7 @@ public class HeiLy : MonoBehaviour {
 			}
 			
 			if( tag[0]=="平均电耗" ){
-				b = tag[1];
+				c = tag[1];
 				string XH="0";
 				
 				// Only one- or two-digit integer parts are taken; a longer value, or one without

@@ -48,6 +48,7 @@ public class Rotation_Obj : MonoBehaviour {
 			if (Input.GetMouseButton(0)) {
 				x += Input.GetAxis("Mouse X") * Time.deltaTime * SpeedX * 10;
 				y += Input.GetAxis("Mouse Y") * Time.deltaTime * SpeedY * 10;
+				y = Mathf.Clamp (y, yMinLimit, yMaxLimit);
 			} 
 			if(Input.GetAxis("Mouse ScrollWheel") != 0){
 				distance -= Input.GetAxis("Mouse ScrollWheel") * Time.deltaTime * SpeedS * 10;
@@ -62,7 +63,7 @@ public class Rotation_Obj : MonoBehaviour {
 				y+= Mathf.Round(move.y * Time.deltaTime * SpeedY );
 			}
 
-			// Pitch limits apply only while one finger is down; mouse dragging leaves y unclamped.
+			// Pitch limits apply to a one-finger drag here and to a mouse drag above.
 			y = Mathf.Clamp (y, yMinLimit, yMaxLimit);
 		}	
 		//double touch

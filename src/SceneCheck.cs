@@ -12,9 +12,9 @@ public class SceneCheck : MonoBehaviour
 		get
 		{
 			if(instance == null){
-				// Creates the component with new rather than AddComponent, so it is not attached
-				// to any GameObject.
-				instance = new SceneCheck();
+				// Made with AddComponent on an object of its own, so the instance is a live component
+				// and the null check above sees it on the next access.
+				instance = new GameObject("SceneCheck").AddComponent<SceneCheck>();
 			}
 			return instance;
 		}

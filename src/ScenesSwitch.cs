@@ -94,7 +94,7 @@ choose=0;
 		HE = Camera.main.gameObject.GetComponent<HeiLy>();
 		au=GameObject.Find("shoot_4").renderer.material;
 		HSS=GameObject.Find("Scenes").GetComponent("HigScore") as HigScore;
- 		RB=GameObject.Find("Scenes").GetComponent("UI_Rebulit2")as UI_Rebulit_2;
+ 		RB=GameObject.Find("Scenes").GetComponent("UI_Rebulit_2")as UI_Rebulit_2;
 
 
 music_s_6.Play();
@@ -259,10 +259,11 @@ void switchCars(int i)
 Material whiteMat=Resources.Load ("Car_Body")as Material;
 		Ray ray = GameObject.Find("Camera_UI").gameObject.camera.ScreenPointToRay(touchPos);
 		RaycastHit hit;
-		// ObjBegan is not cleared when the ray misses, so the collider from the previous press can
-		// run again.
+		// A press that hits no collider clears ObjBegan, so the previous press does not run again.
 		if(Physics.Raycast(ray,out hit)){
 			ObjBegan = hit.collider.gameObject;
+			}else{
+			ObjBegan = null;
 			}
 		if(ObjBegan!=null){
 		
@@ -1168,7 +1169,7 @@ void UI_Hi(int test)
 			Material carTran=Resources.Load ("Car_TRAN")as Material;
 			Shader shader = Shader.Find ("Transparent/Specular");
 			carTran.shader=shader;
-			carTran.SetColor("_MainColor",new Color(0.5f,0.5f,0.5f,0) );
+			carTran.SetColor("_Color",new Color(0.5f,0.5f,0.5f,0) );
 		}
 	}
 	#region 

@@ -182,7 +182,7 @@ public class UI_Decal : MonoBehaviour {
 	}
 	
 	void UI_Ended() {
-		if(solidObj.transform.position.x-PosA_mouse.x<10 && hitOjb.name!="None"){
+		if(Mathf.Abs(solidObj.transform.position.x-PosA_obj.x)<10 && hitOjb.name!="None"){
 			
 			Texture tx= Resources.Load(hitOjb.renderer.material.mainTexture.name) as Texture;
 			bodyMaterial.SetTexture("_MainTex",tx);

@@ -155,12 +155,12 @@ public class UI_Power : MonoBehaviour
 			if(Input.GetMouseButton    (0))     UI_Moved     ()					        	  ;
 			if(Input.GetMouseButtonUp  (0))     UI_Ended     ()                   			  ;
 		}
-		if(Input.touchCount == 1)
+		if(Input.touchCount >= 1)
 		{		
 			if(Input.GetTouch(0).phase==TouchPhase.Began		)UI_Began	 (Input.GetTouch(0).position);
 			if(Input.GetTouch(0).phase==TouchPhase.Moved		)UI_Moved    (                          );	
 			if(Input.GetTouch(0).phase==TouchPhase.Stationary   )UI_Stationary(Input.GetTouch(0).position);
-			if(Input.GetTouch(0).phase==TouchPhase.Ended		)UI_Ended    (                          );
+			if(Input.GetTouch(0).phase==TouchPhase.Ended		||Input.GetTouch(0).phase==TouchPhase.Canceled)UI_Ended    (                          );
 		}
 													// Input runs first, then UI_Update, then PowerRun.
 													// This way the gauges and the energy-flow caption
@@ -225,12 +225,14 @@ public class UI_Power : MonoBehaviour
 				r1.enabled = false;			
 				r2.enabled = true;			
 				Sport      = true;		
+				ECO        = false;
 				ECO_Sport  = 3.0f;}
 			else
 			{	
 				r1.enabled = true;				
 				r2.enabled = false;				
 				ECO        = true;			
+				Sport      = false;
 				ECO_Sport  = 1.0f;}
 		}
 	}
@@ -372,6 +374,7 @@ public class UI_Power : MonoBehaviour
 		// rules below run in order, and the last one that applies wins.
 		SW.music_s_2.pitch 			= Speed / 75.0f + 0.5f				   ;
 		if( Speed  == 0 ) {SW.music_s_2.mute = true;SW.music_s_3.mute = true;}
+		if( !Stop		) {SW.music_s_3.mute = true;                         }
 		if( Push		) {SW.music_s_2.mute = false;                        }
 		if( EV			) {SW.music_s_2.mute = true;                         }
 		if( Stop		) {if(Speed!=0)SW.music_s_2.mute = true;             }

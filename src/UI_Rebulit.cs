@@ -444,9 +444,10 @@ void hideRefObj()
 			}
 
 			
-			// hitOjb must still be set here because solidHig is moved onto it.
+			// solidHig is moved onto hitOjb only while it is picked; a release above has cleared it.
 			if(offes !=0){
 				Stop = solidObj.transform.position-new Vector3(offes,0,0);
+				if(hitOjb != null)
 				solidHig.transform.position = new Vector3(hitOjb.transform.position.x,hitOjb.transform.position.y,hitOjb.transform.position.z-0.01f);
 				offes = 0;
 			}

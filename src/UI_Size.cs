@@ -11,7 +11,7 @@ public class UI_Size : MonoBehaviour {
 	public Vector2    size = new Vector2(1280,752);
 	public Vector3    offest = new Vector2(0,0);
 	/// <summary>
-	/// Sized for 10 entries; more tagged objects than that overflow the array.
+	/// Sized again in Start to the number of tagged objects found.
 	/// </summary>
 	public Vector3[]  initScale = new Vector3[10];
 	public Vector3[]  initPosition = new Vector3[10];
@@ -20,6 +20,8 @@ public class UI_Size : MonoBehaviour {
 	void Start ( ) {
 	UI_a = GameObject.FindGameObjectsWithTag("UI_S");
 	UI_b = GameObject.FindGameObjectsWithTag("UI_M"); 
+	initScale = new Vector3[UI_a.Length];
+	initPosition = new Vector3[UI_b.Length];
 		int i = 0;
 		foreach( GameObject UI in UI_a ) {
 			initScale[i] = UI.transform.localScale;

@@ -66,8 +66,8 @@ public class PlacementTests
 	{
 		Play p = new Play("placement");
 		Rotation_Obj orbit = Script<Rotation_Obj>();
-		p.Run("drag Model 100 50 10\nwait 1");
-		Assert.True(orbit.x > 0 && orbit.y > 0);
+		p.Run("drag Model 100 -50 10\nwait 1");
+		Assert.True(orbit.x > 0 && orbit.y < 0);
 		Assert.NotEqual(0, Find("Model").transform.eulerAngles.y);
 		p.Run("wheel 5");
 		Assert.Equal(-10 - 5 / 60f * 500, orbit.distance, 2);
@@ -123,6 +123,18 @@ public class PlacementTests
 		Assert.Equal(180 * (1920 / 1080f) / (1280 / 752f), Find("Bar_S").transform.localScale.x, 2);
 		Assert.Contains("scale=(188.0, 4.0, 1.0)", p.Run("show Bar_S"));
 		Assert.Equal(new Vector3(68 * 1920 / 1080f, -68, 0), At("Logo_M"));
+	}
+
+	[Fact]
+	public void EveryTaggedObjectWidensHoweverManyTheSceneHolds()
+	{
+		Engine.Reset();
+		Engine.log = TextWriter.Null;
+		Scenes.Build("showroom");
+		for (int i = 0; i < 11; i++) new GameObject("Bar_" + i).tag = "UI_S";
+		Engine.Frame();
+		Assert.Equal(0, Engine.exceptions);
+		Assert.Equal(1024 / 768f / (1280 / 752f), Find("Bar_10").transform.localScale.x, 2);
 	}
 
 	[Fact]

@@ -36,6 +36,33 @@ public class PowertrainTests
 		Assert.Equal(20 - 61 / 6f, Power.Speed, 2);
 	}
 
+	static Touch Finger(TouchPhase phase, Vector3 at) { return new Touch { phase = phase, position = at }; }
+
+	[Fact]
+	public void TheAcceleratorLetsGoWhenItsFingerLiftsBesideASecondOneOrIsCancelled()
+	{
+		Play p = Scene2();
+		Vector3 push = p.host.PointOf("UI_push").Value, other = new Vector3(900, 600, 0);
+		Touch[][][] endings = {
+			new[] { new[] { Finger(TouchPhase.Stationary, push), Finger(TouchPhase.Began, other) }, new[] { Finger(TouchPhase.Ended, push), Finger(TouchPhase.Stationary, other) } },
+			new[] { new[] { Finger(TouchPhase.Canceled, push) } },
+		};
+		foreach (Touch[][] ending in endings)
+		{
+			Input.touches = new[] { Finger(TouchPhase.Began, push) };
+			p.Frames(1);
+			Input.touches = new[] { Finger(TouchPhase.Stationary, push) };
+			p.Frames(60);
+			Assert.True(Power.Push);
+			foreach (Touch[] touches in ending) { Input.touches = touches; p.Frames(1); }
+			Input.touches = new Touch[0];
+			float speed = Power.Speed;
+			p.Frames(30);
+			Assert.False(Power.Push || On("UI_push_hi"));
+			Assert.True(Power.Speed < speed);
+		}
+	}
+
 	[Fact]
 	public void TopSpeedIs145InElectricAnd185InHybridMode()
 	{

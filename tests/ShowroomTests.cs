@@ -162,6 +162,17 @@ public class ShowroomTests
 	}
 
 	[Fact]
+	public void APressOnNoControlRunsNoEarlierPressAgain()
+	{
+		Play p = new Play();
+		Find("None").collider.enabled = false;
+		p.Run("click NewUI_Option_col");
+		bool op = Script<ScenesSwitch>().op;
+		p.Run("swipe 1000 20 0 0 0");
+		Assert.Equal(op, Script<ScenesSwitch>().op);
+	}
+
+	[Fact]
 	public void CameraViewsAndTheInteriorToggle()
 	{
 		Play p = new Play();
@@ -244,6 +255,15 @@ public class ShowroomTests
 		bool menu = Orbit.MenuTog;
 		p.Run("swipe 300 600 0 0 0");
 		Assert.NotEqual(menu, Orbit.MenuTog);
+	}
+
+	[Fact]
+	public void OrbitTurnsFromAMouseDragToo()
+	{
+		Play p = new Play();
+		p.Run("drag None 60 -600");
+		Assert.True(Orbit.x > 0);
+		Assert.Equal(Orbit.yMaxLimit, Orbit.y);
 	}
 
 	[Fact]
