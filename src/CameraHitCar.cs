@@ -74,7 +74,7 @@ public class CameraHitCar : MonoBehaviour {
 	}
 	void OnGUI() {
 		if ( hitObj_a != null ) {
-			GUI.Label(new Rect(200, 90, 180, 20), "HitTest_Car: " + hitObj_a.name.ToString());
+			GUI.Label(new Rect(200, 90, 180, 20), "HitTest_Car: " + hitObj_a.name);
 		}
 	}
 }

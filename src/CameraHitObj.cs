@@ -73,7 +73,7 @@ public class CameraHitObj : MonoBehaviour {
 	}
 	void OnGUI() {
 		if ( hitObj_b != null ) {
-			GUI.Label(new Rect(200, 70, 250, 20), "HitTest_Obj: " + hitObj_b.name.ToString()+"#"+hitObj_b.tag.ToString());
+			GUI.Label(new Rect(200, 70, 250, 20), "HitTest_Obj: " + hitObj_b.name+"#"+hitObj_b.tag);
 		}
 	}
 }

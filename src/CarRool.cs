@@ -14,12 +14,12 @@ public class CarRool : MonoBehaviour {
 	
 	void Start () {
 		x = 10;
-		GV   = Camera.main.gameObject.GetComponent<CameraRotation>()     as CameraRotation;
+		GV   = Camera.main.gameObject.GetComponent<CameraRotation>();
 	}
 	
 	void Update () {
 		if( GV.scences != 0 ){ return; }
-		GameObject x1 = GameObject.Find("Inif_000_b") as GameObject;
+		GameObject x1 = GameObject.Find("Inif_000_b");
 		if ( GV.car_360 == "s00" ) {
 			if ( GV.UIState == "b"	) {
 				x = 2f;

@@ -220,7 +220,7 @@ public class HeiLy : MonoBehaviour {
 				// gives -105 degrees, with the fraction dropped.
 				SpeedRot = (-speed)*210/240 ;
 				GameObject wtc1=GameObject.Find("watchPoint_1");
-				wtc1.transform.localRotation = Quaternion.Euler(0,0,(float)SpeedRot);
+				wtc1.transform.localRotation = Quaternion.Euler(0,0,SpeedRot);
 			}
 			
 			if( tag[0]=="电池组当前容量指数" ){

@@ -2078,7 +2078,7 @@ public void checkTrans(GameObject babalaObj){
 		{
 			// Compares the first five characters, such as "V_013". Names shorter than five
 			// characters throw. Returns null when nothing matches.
-			if(gg.name.Substring(0,5).ToString() ==t)return gg;
+			if(gg.name.Substring(0,5) ==t)return gg;
 		}
 		return null;
 	}
@@ -2089,7 +2089,7 @@ public void checkTrans(GameObject babalaObj){
 		
 		foreach(GameObject gg in rr)
 		{
-			if(gg.name.Substring(0,5).ToString() ==t)return gg;
+			if(gg.name.Substring(0,5) ==t)return gg;
 		}
 		return null;
 	}

@@ -167,7 +167,7 @@ public class UI_Rebulit : MonoBehaviour {
 
 			// Every Car-tagged name must be at least five characters or Substring throws. Returns
 			// null when nothing matches.
-			if(obj.name.Substring(0,5).ToString()==t)
+			if(obj.name.Substring(0,5)==t)
 			{
 
 				return obj;
@@ -181,7 +181,7 @@ public class UI_Rebulit : MonoBehaviour {
 		GameObject[] objWithTag = GameObject.FindGameObjectsWithTag("CarCollider");
 		foreach(GameObject obj in objWithTag)
 		{
-			if(obj.name.Substring(0,5).ToString()==s)
+			if(obj.name.Substring(0,5)==s)
 			{
 				Transform[] chObj = obj.GetComponentsInChildren<Transform>();
 				foreach(Transform g in chObj)

@@ -58,7 +58,7 @@ public class UI_Rebulit_2 : MonoBehaviour {
 	void Start () {
 		imagess   = GameObject.Find("None");
 		CameraUI  = GameObject.Find("Camera_UI");
-		GV        = Camera.main.gameObject.GetComponent<CameraRotation>()    as CameraRotation;
+		GV        = Camera.main.gameObject.GetComponent<CameraRotation>();
 		SW        = GameObject.Find("Scenes").GetComponent("ScenesSwitch")   as ScenesSwitch;
 		HS        = GameObject.Find("Scenes").GetComponent("HigScore")       as HigScore;
 		scences   = GV.scences;
@@ -76,7 +76,7 @@ public class UI_Rebulit_2 : MonoBehaviour {
 	/// line throws.
 	/// </summary>
 	public void hideObj ( GameObject obj ) {
-		GameObject parObj = GameObject.Find("C"+obj.name.Substring(1) ) as GameObject;
+		GameObject parObj = GameObject.Find("C"+obj.name.Substring(1) );
 		obj.transform.position = parObj.transform.position;
 		ObjView(obj,false);
 	}
@@ -86,14 +86,14 @@ public class UI_Rebulit_2 : MonoBehaviour {
 	/// icons again.
 	/// </summary>
 	public void switchWheel ( GameObject sel ) {
-		GameObject A = GameObject.Find("V_001_Wheel_A") as GameObject;
-		GameObject imgA = GameObject.Find("img_001") as GameObject;
+		GameObject A = GameObject.Find("V_001_Wheel_A");
+		GameObject imgA = GameObject.Find("img_001");
 		
-		GameObject B = GameObject.Find("V_002_Wheel_B") as GameObject;
-		GameObject imgB = GameObject.Find("img_002") as GameObject;
+		GameObject B = GameObject.Find("V_002_Wheel_B");
+		GameObject imgB = GameObject.Find("img_002");
 
-		GameObject C = GameObject.Find("V_003_Wheel_C") as GameObject;
-		GameObject imgC = GameObject.Find("img_003") as GameObject;
+		GameObject C = GameObject.Find("V_003_Wheel_C");
+		GameObject imgC = GameObject.Find("img_003");
 
 		if ( sel.name == "V_001_Wheel_A" ) {
 			hideObj(B);imgB.renderer.enabled = true;
@@ -142,25 +142,25 @@ public class UI_Rebulit_2 : MonoBehaviour {
 	/// shorter than five characters makes Substring throw.
 	/// </summary>
 	public GameObject Get_obj_With_Img( string t ) {
-		GameObject[] objSet = GameObject.FindGameObjectsWithTag("Car") as GameObject[];
+		GameObject[] objSet = GameObject.FindGameObjectsWithTag("Car");
 		foreach(GameObject tarObj in objSet){
-			if ( tarObj.name.Substring(0,5).ToString() == t ) {
+			if ( tarObj.name.Substring(0,5) == t ) {
 				return tarObj;
 			}
 		}
 		return null;
 	}
 	public GameObject Get_obj_With_Img_C( string t ) {
-		GameObject[] objSet = GameObject.FindGameObjectsWithTag("CarCollider") as GameObject[];
+		GameObject[] objSet = GameObject.FindGameObjectsWithTag("CarCollider");
 		foreach(GameObject tarObj in objSet){
-			if ( tarObj.name.Substring(0,5).ToString() == t ) {
+			if ( tarObj.name.Substring(0,5) == t ) {
 				return tarObj;
 			}
 		}
 		return null;
 	}
 	public void setMat ( string obj,string mat ){
-		GameObject s = GameObject.Find(obj) as GameObject;
+		GameObject s = GameObject.Find(obj);
 		foreach( Transform part in s.GetComponentsInChildren<Transform>() ){
 			if( part.tag != s.tag ){
 				Material[] materials = new Material[part.renderer.materials.Length];
@@ -178,11 +178,11 @@ public class UI_Rebulit_2 : MonoBehaviour {
 	/// which maps to "V_001" and "C_001". A hidden icon marks a part that has been placed.
 	/// </summary>
 	public void ViewMat( bool test ){
-		GameObject[] imgs = GameObject.FindGameObjectsWithTag("Pic") as GameObject[];
+		GameObject[] imgs = GameObject.FindGameObjectsWithTag("Pic");
 		foreach(GameObject im in imgs){
 			if( im.renderer.enabled != true){
-				GameObject obj = Get_obj_With_Img("V_"+im.name.Substring(4,3).ToString()) as GameObject;
-				GameObject Ref = Get_obj_With_Img_C("C_"+im.name.Substring(4,3).ToString()) as GameObject;
+				GameObject obj = Get_obj_With_Img("V_"+im.name.Substring(4,3));
+				GameObject Ref = Get_obj_With_Img_C("C_"+im.name.Substring(4,3));
 				// With test true, every placed part is shown and its slot hidden. Otherwise doors,
 				// lights, front, back, surface, interior and "V_025_BackChongdian" show their slot
 				// in place of the part.
@@ -208,9 +208,9 @@ public class UI_Rebulit_2 : MonoBehaviour {
 		}
 	}
 	public void showRefObj( string s ) {
-		GameObject[] objSet = GameObject.FindGameObjectsWithTag("CarCollider") as GameObject[];
+		GameObject[] objSet = GameObject.FindGameObjectsWithTag("CarCollider");
 		foreach(GameObject tarObj in objSet){
-			if ( tarObj.name.Substring(0,5).ToString() == s ) {
+			if ( tarObj.name.Substring(0,5) == s ) {
 				ObjView_Ref(tarObj,true,"Car_Ref");
 			}
 		}
@@ -219,7 +219,7 @@ public class UI_Rebulit_2 : MonoBehaviour {
 	/// Hides every slot except the doors, front, back, surface and interior slots.
 	/// </summary>
 	public void hideRefObj( ) {
-		GameObject[] objSet = GameObject.FindGameObjectsWithTag("CarCollider") as GameObject[];
+		GameObject[] objSet = GameObject.FindGameObjectsWithTag("CarCollider");
 		foreach(GameObject tarObj in objSet){
 			if ( tarObj.name != "C_015_DoorA" && tarObj.name != "C_016_DoorB" && tarObj.name != "C_017_DoorC" &&
 				 tarObj.name != "C_018_DoorD" && tarObj.name != "C_023_CarFront" && tarObj.name != "C_024_CarBack" &&
@@ -247,7 +247,7 @@ public class UI_Rebulit_2 : MonoBehaviour {
 			if ( rh.collider.gameObject.tag == "Pic" ) {
 			GV.state = "Rebulit_sel";
 			imagess = rh.collider.gameObject;
-			hitOjb = (GameObject) rh.collider.gameObject ;
+			hitOjb = rh.collider.gameObject ;
 			solidHig.transform.position = new Vector3( hitOjb.transform.position.x,solidHig.transform.position.y,hitOjb.transform.position.z-0.01f );
 			}
 		}
@@ -274,7 +274,7 @@ public class UI_Rebulit_2 : MonoBehaviour {
 				Vector3 mousePos = CameraUI.gameObject.camera.ScreenToWorldPoint (TouchPos);
 				Vector3 objPos = hitOjb.transform.position;
 				offes = objPos.x - mousePos.x;
-				GameObject j = Get_obj_With_Img("V_"+hitOjb.name.Substring(4,3).ToString()) as GameObject;
+				GameObject j = Get_obj_With_Img("V_"+hitOjb.name.Substring(4,3));
 				ObjView( j,false );
 				}
 			}
@@ -293,10 +293,10 @@ public class UI_Rebulit_2 : MonoBehaviour {
 					babala = hitOjb;
 				}else if( hitOjb.tag == "Pic" ){
 					hitOjb.renderer.enabled = false;
-					babala = Get_obj_With_Img("V_"+hitOjb.name.Substring(4,3).ToString()) as GameObject;
+					babala = Get_obj_With_Img("V_"+hitOjb.name.Substring(4,3));
 					ObjView(babala,true);
 					switchWheel(babala);
-					showRefObj("C_"+hitOjb.name.Substring(4,3).ToString());
+					showRefObj("C_"+hitOjb.name.Substring(4,3));
 				}
 
 				float time = Vector3.Distance(Camera.main.transform.position, GV.target.position);
@@ -426,7 +426,7 @@ public class UI_Rebulit_2 : MonoBehaviour {
 		
 		if ( clickTest == true && imagess != null) {
 			if ( imagess.tag == "Pic" ) {
-				babala = Get_obj_With_Img("V_"+imagess.name.Substring(4,3).ToString()) as GameObject;
+				babala = Get_obj_With_Img("V_"+imagess.name.Substring(4,3));
 				if ( imagess.renderer.enabled == true ) {
 					SW.music_s_4.Play();
 				imagess.renderer.enabled = false;
@@ -439,7 +439,7 @@ public class UI_Rebulit_2 : MonoBehaviour {
 		}
 			GameObject[] objs = GameObject.FindGameObjectsWithTag("Car");
 			foreach( GameObject o in objs ){
-				GameObject J = GameObject.Find("C"+o.name.Substring(1)) as GameObject;
+				GameObject J = GameObject.Find("C"+o.name.Substring(1));
 				if ( o.transform.position != J.transform.position ) {
 					foreach( Transform r in J.GetComponentsInChildren<Transform>() ){
 						if ( r.name != J.name ){

@@ -45,7 +45,7 @@ public class UI_Size : MonoBehaviour {
 			o++;
 		}
 	
-		GameObject cam = GameObject.Find("Camera_UI") as GameObject;
+		GameObject cam = GameObject.Find("Camera_UI");
 		// The bottom-left corner of the screen in world space; its mirror image pos_4 pins each
 		// "UI_M" object to the bottom-right corner.
 		Vector3 pos = cam.gameObject.camera.ScreenToWorldPoint(new Vector3(0,0,0));

@@ -208,10 +208,10 @@ public class UI_UpdateObj : MonoBehaviour {
 		if(hitObj !=null)
 		{
 			GUI.Label(new Rect(200, 30, 180, 20),message.ToString());
-			GUI.Label(new Rect(200, 50, 180, 20),("SelectObj: "+hitObj.name).ToString());
+			GUI.Label(new Rect(200, 50, 180, 20),"SelectObj: "+hitObj.name);
 			GUI.Label(new Rect(200, 150, 180, 20),state.ToString());
 		}
 		if(hitObj_a !=null)
-		GUI.Label(new Rect(200, 110, 180, 20),("HitTest_UI: "+hitObj_a.name).ToString()+"@"+hitObj_a.tag.ToString());
+		GUI.Label(new Rect(200, 110, 180, 20),"HitTest_UI: "+hitObj_a.name+"@"+hitObj_a.tag);
     }
 }
