@@ -28,11 +28,11 @@ public class CameraHitCar : MonoBehaviour {
 	}
 	void Update () {
 	// Cleared first so that tarObj only holds a value for the frame in which something is hit.
-	GameObject.Find("UI_Camera").gameObject.GetComponent<OnClick>().tarObj = null;
+	GameObject.Find("UI_Camera").GetComponent<OnClick>().tarObj = null;
 	HitTest_Always();
 		if ( hitObj_a != null ) {
 			if ( hitObj_a.tag != "Car" ) {
-				GameObject.Find("UI_Camera").gameObject.GetComponent<OnClick>().tarObj = hitObj_a;
+				GameObject.Find("UI_Camera").GetComponent<OnClick>().tarObj = hitObj_a;
 			}
 		}
 	}

@@ -29,11 +29,11 @@ public class CameraHitObj : MonoBehaviour {
 	}
 	void Update () {
 	// Reset every frame, so "Begin" lasts only while a matching hit is held.
-	GameObject.Find("UI_Camera").gameObject.GetComponent<OnClick>().Create = "Waiting";
+	GameObject.Find("UI_Camera").GetComponent<OnClick>().Create = "Waiting";
 	HitTest_Always();
 		if ( hitObj_b != null ) {
 			if ( hitObj_b.tag != "ObjBack" && hitObj_b.tag != "Obj" ) {
-				GameObject.Find("UI_Camera").gameObject.GetComponent<OnClick>().Create = "Begin";
+				GameObject.Find("UI_Camera").GetComponent<OnClick>().Create = "Begin";
 				}
 		}
 	}

@@ -117,7 +117,7 @@ public class Mark : MonoBehaviour {
 				if (! infotext.renderer.enabled)
 				{
 					infotext.transform.position = new Vector3(400, 200, infotext.transform.position.z);
-					GameObject.Find("Camera_Inif").gameObject.camera.depth = 0;
+					GameObject.Find("Camera_Inif").camera.depth = 0;
 				}
 			}
 		}
@@ -149,11 +149,11 @@ public class Mark : MonoBehaviour {
 		// to depth 0 otherwise.
 		if(GameObject.Find("Inif_mask").renderer.enabled == false)
 		{
-			GameObject.Find("Camera_Inif").gameObject.camera.depth = 0;
+			GameObject.Find("Camera_Inif").camera.depth = 0;
 		}
 		else
 		{
-			GameObject.Find("Camera_Inif").gameObject.camera.depth = 5;
+			GameObject.Find("Camera_Inif").camera.depth = 5;
 		}
 	}
 
@@ -208,7 +208,7 @@ public class Mark : MonoBehaviour {
 
 
 		//UI检测
-		Ray ray_ui = CameraUI.gameObject.camera.ScreenPointToRay( Input.mousePosition );
+		Ray ray_ui = CameraUI.camera.ScreenPointToRay( Input.mousePosition );
 		if (Physics.Raycast (ray_ui, out hit)) {
 			hitObj = hit.collider.gameObject;
 			
@@ -253,11 +253,11 @@ public class Mark : MonoBehaviour {
 					{
 						infotext.renderer.enabled = true;
 						infotext.transform.position = new Vector3(0, 200, infotext.transform.position.z);
-						GameObject.Find("Camera_Inif").gameObject.camera.depth = 5;
+						GameObject.Find("Camera_Inif").camera.depth = 5;
 					}else
 					{
 						infotext.renderer.enabled = false;
-						GameObject.Find("Camera_Inif").gameObject.camera.depth = 0;
+						GameObject.Find("Camera_Inif").camera.depth = 0;
 						infotext.transform.position = new Vector3(400, 200, infotext.transform.position.z);
 					}
 					

@@ -257,7 +257,7 @@ void switchCars(int i)
 // Car_Body is the shared material asset. The colour buttons below change it for every renderer
 // that uses it.
 Material whiteMat=Resources.Load ("Car_Body")as Material;
-		Ray ray = GameObject.Find("Camera_UI").gameObject.camera.ScreenPointToRay(touchPos);
+		Ray ray = GameObject.Find("Camera_UI").camera.ScreenPointToRay(touchPos);
 		RaycastHit hit;
 		// A press that hits no collider clears ObjBegan, so the previous press does not run again.
 		if(Physics.Raycast(ray,out hit)){
@@ -1506,11 +1506,11 @@ void UI_Hi(int test)
 		
 		GameObject[] Gab = GameObject.FindGameObjectsWithTag("CarCollider");
 		foreach (GameObject BCC in Gab)
-		{BCC.gameObject.collider.enabled = test;}
+		{BCC.collider.enabled = test;}
 		
 		
 		GameObject[] c = GameObject.FindGameObjectsWithTag("Car");
-		foreach (GameObject CC in c){CC.gameObject.collider.enabled = test;}}
+		foreach (GameObject CC in c){CC.collider.enabled = test;}}
 	
 	
 	
@@ -1587,7 +1587,7 @@ public void Light_On(bool test){
 		GV.yMaxLimit=180;
 		GameObject[] icons=GameObject.FindGameObjectsWithTag("Pic");
 		foreach (GameObject tt in icons)
-			{			tt.gameObject.renderer.enabled=true;}
+			{			tt.renderer.enabled=true;}
 		HigScore HS=GameObject.Find("Scenes").GetComponent("HigScore")as HigScore;
 		// Hides the car part icons' counterpart state by resetting the count to 0 before the first
 		// part is revealed.

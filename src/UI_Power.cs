@@ -181,7 +181,7 @@ public class UI_Power : MonoBehaviour
 	/// </summary>
 	void UI_Began(Vector3 touchPos)
 	{
-		var somRay = CameraUI.gameObject.camera.ScreenPointToRay(touchPos);
+		var somRay = CameraUI.camera.ScreenPointToRay(touchPos);
 		if( Physics.Raycast(somRay,out hit))	{	ObjBegan = hit.collider.gameObject;		}
 		if(ObjBegan.tag=="UI")
 		{	
@@ -242,7 +242,7 @@ public class UI_Power : MonoBehaviour
 	/// </summary>
 	void UI_Stationary(Vector3 touchPos)
 	{
-		var somRay = CameraUI.gameObject.camera.ScreenPointToRay(touchPos);
+		var somRay = CameraUI.camera.ScreenPointToRay(touchPos);
 		if( Physics.Raycast(somRay,out hit))	{	ObjTouch = hit.collider.gameObject;		}
 		if(ObjBegan.name =="UI_push" && SOC>5.0f)
 		{	GameObject   UI_push_hi = GameObject.Find( "UI_push_hi" );

@@ -87,7 +87,7 @@ public class UI_Rebulit : MonoBehaviour {
 		// press during a large slide picks nothing.
 		if(solidObj.transform.position.x-Stop.x<100)
 		{
-				Ray ray = CameraUI.gameObject.camera.ScreenPointToRay(PosA_mouse);
+				Ray ray = CameraUI.camera.ScreenPointToRay(PosA_mouse);
 				RaycastHit[] hits = Physics.RaycastAll( ray, 100);
 				foreach(RaycastHit hit in hits)
 				{
@@ -124,7 +124,7 @@ public class UI_Rebulit : MonoBehaviour {
 	void Move_soliderTest()
 	{	
 		SoliderCheck = false;
-		Ray ray = CameraUI.gameObject.camera.ScreenPointToRay(TouchPos);
+		Ray ray = CameraUI.camera.ScreenPointToRay(TouchPos);
 		RaycastHit[] hits = Physics.RaycastAll( ray, 100);
 		foreach(RaycastHit hit in hits)
 		{
@@ -135,7 +135,7 @@ public class UI_Rebulit : MonoBehaviour {
 				if(hitOjb != null &&babala!=null)
 				{
 						hitOjb.renderer.enabled = true;
-						Vector3 objUiPos = CameraUI.gameObject.camera.ScreenToWorldPoint(TouchPos);
+						Vector3 objUiPos = CameraUI.camera.ScreenToWorldPoint(TouchPos);
 						Vector3 objSolidPos = hitOjb.transform.position;
 						// Offset from pointer to picture; Update applies it once to re-align the
 						// strip, then clears it.
@@ -361,8 +361,8 @@ void hideRefObj()
 					PosB_mouse = TouchPos;
 					
 				
-					disPos =(CameraUI.gameObject.camera.ScreenToWorldPoint(new Vector3(PosB_mouse.x,PosB_mouse.y,-ScreenSpace.z)))-
-					(CameraUI.gameObject.camera.ScreenToWorldPoint(new Vector3(PosA_mouse.x,PosA_mouse.y,-ScreenSpace.z)));
+					disPos =(CameraUI.camera.ScreenToWorldPoint(new Vector3(PosB_mouse.x,PosB_mouse.y,-ScreenSpace.z)))-
+					(CameraUI.camera.ScreenToWorldPoint(new Vector3(PosA_mouse.x,PosA_mouse.y,-ScreenSpace.z)));
 
 
 					// Strip x follows the pointer's world delta from the press; y and z stay at
@@ -409,8 +409,8 @@ void hideRefObj()
 					// Ended.
 					PosB_mouse = TouchPos;
 					
-					disPos =(CameraUI.gameObject.camera.ScreenToWorldPoint(new Vector3(PosB_mouse.x,PosB_mouse.y,-ScreenSpace.z)))-
-					(CameraUI.gameObject.camera.ScreenToWorldPoint(new Vector3(PosA_mouse.x,PosA_mouse.y,-ScreenSpace.z)));
+					disPos =(CameraUI.camera.ScreenToWorldPoint(new Vector3(PosB_mouse.x,PosB_mouse.y,-ScreenSpace.z)))-
+					(CameraUI.camera.ScreenToWorldPoint(new Vector3(PosA_mouse.x,PosA_mouse.y,-ScreenSpace.z)));
 					
 					Stop =new Vector3(PosA_obj.x+disPos.x,PosA_obj.y,PosA_obj.z);
 

@@ -238,7 +238,7 @@ public class UI_Rebulit_2 : MonoBehaviour {
 		audioPlay = true;
 		PosA_mouse = TouchPos;
 		PosA_obj = solidObj.transform.position;
-		Ray ray = CameraUI.gameObject.camera.ScreenPointToRay( PosA_mouse );
+		Ray ray = CameraUI.camera.ScreenPointToRay( PosA_mouse );
 		RaycastHit[] rhs = Physics.RaycastAll( ray , 100 );
 		foreach( RaycastHit rh in rhs ){
 			if ( rh.collider.gameObject.name == "Re_back" ) {
@@ -263,7 +263,7 @@ public class UI_Rebulit_2 : MonoBehaviour {
 	/// </summary>
 	public void Move_soliderTest( Vector3 TouchPos ){
 		SoliderCheck = false;
-		Ray ray = CameraUI.gameObject.camera.ScreenPointToRay( TouchPos );
+		Ray ray = CameraUI.camera.ScreenPointToRay( TouchPos );
 		RaycastHit[] rhs = Physics.RaycastAll( ray , 100 );
 		foreach( RaycastHit rh in rhs ){
 			if ( rh.collider.gameObject.name == "Re_back" ) {
@@ -271,7 +271,7 @@ public class UI_Rebulit_2 : MonoBehaviour {
 				GV.state = "Rebulit_sel";
 				if ( hitOjb != null  && babala != null ) {
 				hitOjb.renderer.enabled = true;
-				Vector3 mousePos = CameraUI.gameObject.camera.ScreenToWorldPoint (TouchPos);
+				Vector3 mousePos = CameraUI.camera.ScreenToWorldPoint (TouchPos);
 				Vector3 objPos = hitOjb.transform.position;
 				offes = objPos.x - mousePos.x;
 				GameObject j = Get_obj_With_Img("V_"+hitOjb.name.Substring(4,3));
@@ -382,8 +382,8 @@ public class UI_Rebulit_2 : MonoBehaviour {
 	public void UI_Stationary (Vector3 TouchPos , Vector3 worldPos){
 		PosB_mouse = TouchPos;
 
-		disPos = CameraUI.gameObject.camera.ScreenToWorldPoint(new Vector3( PosB_mouse.x, PosB_mouse.y, -worldPos.z ) ) -
-				 CameraUI.gameObject.camera.ScreenToWorldPoint(new Vector3( PosA_mouse.x, PosA_mouse.y, -worldPos.z ) );
+		disPos = CameraUI.camera.ScreenToWorldPoint(new Vector3( PosB_mouse.x, PosB_mouse.y, -worldPos.z ) ) -
+				 CameraUI.camera.ScreenToWorldPoint(new Vector3( PosA_mouse.x, PosA_mouse.y, -worldPos.z ) );
 
 		Stop = new Vector3( PosA_obj.x+disPos.x, PosA_obj.y , PosA_obj.z );
 		Move_soliderTest(TouchPos);

@@ -48,7 +48,7 @@ public class UI_Size : MonoBehaviour {
 		GameObject cam = GameObject.Find("Camera_UI");
 		// The bottom-left corner of the screen in world space; its mirror image pos_4 pins each
 		// "UI_M" object to the bottom-right corner.
-		Vector3 pos = cam.gameObject.camera.ScreenToWorldPoint(new Vector3(0,0,0));
+		Vector3 pos = cam.camera.ScreenToWorldPoint(new Vector3(0,0,0));
 		Vector3 pos_1 = new Vector3(pos.x,-pos.y,0);
 		Vector3 pos_2 = new Vector3(-pos.x,-pos.y,0);
 		Vector3 pos_3 = new Vector3(pos.x,pos.y,0);

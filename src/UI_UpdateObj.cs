@@ -91,7 +91,7 @@ public class UI_UpdateObj : MonoBehaviour {
 	{
 		// Needs an object named "UI_Camera" with an OnClick component; when Create is "Begin",
 		// hitObj must be set or this throws.
-		if(GameObject.Find("UI_Camera").gameObject.GetComponent<OnClick>().Create == "Begin")
+		if(GameObject.Find("UI_Camera").GetComponent<OnClick>().Create == "Begin")
 		{
 			print(hitObj.name);
 			
@@ -100,14 +100,14 @@ public class UI_UpdateObj : MonoBehaviour {
 			Vector3 posOBJ = camera.ScreenToWorldPoint(Input.mousePosition);
 			Vector3 objA = GameObject.Find("Target").transform.position;
 			Obj.transform.position = new Vector3(posOBJ.x,posOBJ.y,objA.z);
-			if(GameObject.Find("UI_Camera").gameObject.GetComponent<OnClick>().tarObj !=null)
+			if(GameObject.Find("UI_Camera").GetComponent<OnClick>().tarObj !=null)
 			{
 				// Releasing over the matching "Car"-prefixed target hides the dragged copy and
 				// shows the target instead.
-				if(GameObject.Find("UI_Camera").gameObject.GetComponent<OnClick>().tarObj.name == "Car"+Obj.name)
+				if(GameObject.Find("UI_Camera").GetComponent<OnClick>().tarObj.name == "Car"+Obj.name)
 				{
 					Obj.renderer.enabled = false;
-					GameObject.Find("UI_Camera").gameObject.GetComponent<OnClick>().tarObj.renderer.enabled = true;
+					GameObject.Find("UI_Camera").GetComponent<OnClick>().tarObj.renderer.enabled = true;
 				}
 			}
 		}

@@ -27,7 +27,6 @@ namespace UnityEngine
 			all.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		/// <summary>Whether the object is switched on; Find and FindGameObjectsWithTag skip it and its children while off.</summary>
 		public bool active { get { return activeSelf; } set { activeSelf = value; } }
 		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
