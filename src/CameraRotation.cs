@@ -198,8 +198,7 @@ public class CameraRotation : MonoBehaviour {
 	}
 
 	void hideMenu(bool toogle){
-		GameObject MainMenu;
-		MainMenu = GameObject.Find("MainMenu");
+		GameObject MainMenu = GameObject.Find("MainMenu");
 		if(toogle){
 			// Moves the menu 1 unit per call toward y = -30 (hidden) or y = 0 (shown), so a full
 			// slide takes about 30 calls.

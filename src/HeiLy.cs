@@ -248,8 +248,7 @@ public class HeiLy : MonoBehaviour {
 				GameObject wtc2=GameObject.Find("watchPoint_2");
 				// Each unit of consumption turns the needle by 1.1 degrees clockwise. A value of
 				// 20 gives -22 degrees.
-				float XH22 = -xh*1.1f;
-				wtc2.transform.localRotation = Quaternion.Euler(0,0,(float)(XH22));
+				wtc2.transform.localRotation = Quaternion.Euler(0,0,-xh*1.1f);
 			}
 			
 			
@@ -363,7 +362,6 @@ public GameObject PowerType;
 		UVy=UVy+SpeedRot*0.001f;
 		
 		Vector2 tttb1 = new Vector2(UVx,0);
-		Vector2 tttc1 = new Vector2(UVy,0);
 		
 		if(PowerType == "a1"){
             Sb1.renderer.enabled = false;

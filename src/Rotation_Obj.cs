@@ -93,7 +93,6 @@ public class Rotation_Obj : MonoBehaviour {
 		//Scale
 		distance = Mathf.Clamp (distance, minDistance, maxDistance);
 
-		DistanceLerp = distance;
 		// Moves camera z a fraction DampingScale of the way each frame; at 0.05, from 0 toward
 		// -100 the first step is -5.
 		DistanceLerp = Mathf.Lerp (Camera.main.transform.position.z, distance, DampingScale);

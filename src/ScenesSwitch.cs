@@ -412,9 +412,8 @@ RebuiltShow(true);FlowerShow(false);}
 					GameObject.Find("BLBL_c").renderer.enabled=false;
 					GameObject.Find("UI_push").collider.enabled=true;
 					GameObject.Find("UI_brake").collider.enabled=true;
-					GameObject mmm=GameObject.Find("mmddd");
 					// Clears the message line once the device is disconnected.
-					mmm.GetComponent<TextMesh>().text=string.Empty;
+					GameObject.Find("mmddd").GetComponent<TextMesh>().text=string.Empty;
 					}
 				}
 
@@ -573,24 +572,14 @@ RebuiltShow(true);FlowerShow(false);}
 	/// </summary>
 	void UI_Update(){
 		 
-		GameObject mmd=GameObject.Find("mmdd");
-TextMesh mk=mmd.GetComponent<TextMesh>();
-		mk.text = HE.m;
-
-
-	GameObject mmdd = GameObject.Find("mmddd");
-mk=mmdd.GetComponent<TextMesh>();
-	
-	mk.text =HE.f;
+		GameObject.Find("mmdd").GetComponent<TextMesh>().text = HE.m;
+		GameObject.Find("mmddd").GetComponent<TextMesh>().text = HE.f;
 
 		// The message line is blanked whenever push is clickable, which means not connected. This
 		// overrides the copy just above.
 		if(GameObject.Find("UI_push").collider.enabled)
 		{
-		GameObject mmd_d=GameObject.Find("mmddd");
-
-TextMesh mk2d=mmd_d.GetComponent<TextMesh>();
-			mk2d.text =string.Empty;
+			GameObject.Find("mmddd").GetComponent<TextMesh>().text = string.Empty;
 		}
 
 		toogle_O_I();
@@ -807,8 +796,7 @@ void UI_Hi(int test)
 	
 		madaShow(true);
 
-		GameObject shader_a=GameObject.Find("Shader_a"); 
-		shader_a.renderer.enabled=true;	
+		GameObject.Find("Shader_a").renderer.enabled=true;	
 	}
 	
 	/// <summary>
@@ -827,8 +815,7 @@ void UI_Hi(int test)
 		whiteMat.SetColor("_MainTint" , new Color(1f,1f,1f,1));
         	whiteMat.SetColor("_SpecColor" , new Color(0.4f, 0.4f, 0.4f, 0.25f));
 
-		GameObject shader_a=GameObject.Find("Shader_a"); 
-		shader_a.renderer.enabled=false;	
+		GameObject.Find("Shader_a").renderer.enabled=false;	
 		madaShow(false);	
 		ClockSwitch(true);
 		HSS.clock=false;}

@@ -107,8 +107,7 @@ public class UI_Decal : MonoBehaviour {
 		// drag that has not yet settled selects nothing.
 		if(solidObj.transform.position.x-Stop.x<10){
 			Ray ray = CameraUI.camera.ScreenPointToRay (PosA_mouse);
-			RaycastHit[] hits;
-	        hits = Physics.RaycastAll(ray, 100.0f);
+			RaycastHit[] hits = Physics.RaycastAll(ray, 100.0f);
 			foreach (RaycastHit hit in hits) {
 				if(hit.collider.gameObject.name=="FL_Arrow"){
 					// Each arrow hit flips FL_Show and shifts the stored y by 100 either way, so

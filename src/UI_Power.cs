@@ -399,7 +399,6 @@ public class UI_Power : MonoBehaviour
 		UVx								=	UVx-SpeedRot*(0.001f)						;
 		UVy     						=   UVy+SpeedRot*(0.001f)						;
 		Vector2   vv1                   =   new Vector2(UVx,0  )						;
-		Vector2   vv2                   =   new Vector2(UVy,0  )						;	
 		if(PowerType=="a1")
 		{/*a*/Sb1.renderer.enabled=false;Sb2.renderer.enabled=false;b.SetTextureOffset ("_MainTex", vv1);
 		/*b*/Sc1.renderer.enabled=false;Sc2.renderer.enabled=false;

@@ -46,17 +46,12 @@ public class UI_Size : MonoBehaviour {
 		}
 	
 		GameObject cam = GameObject.Find("Camera_UI");
-		// The bottom-left corner of the screen in world space; its mirror image pos_4 pins each
+		// The bottom-left corner of the screen in world space; its mirror image bottomRight pins each
 		// "UI_M" object to the bottom-right corner.
 		Vector3 pos = cam.camera.ScreenToWorldPoint(new Vector3(0,0,0));
-		Vector3 pos_1 = new Vector3(pos.x,-pos.y,0);
-		Vector3 pos_2 = new Vector3(-pos.x,-pos.y,0);
-		Vector3 pos_3 = new Vector3(pos.x,pos.y,0);
-		Vector3 pos_4 = new Vector3(-pos.x,pos.y,0);
-		int o2 = 0;
+		Vector3 bottomRight = new Vector3(-pos.x,pos.y,0);
 		foreach( GameObject UI in UI_b ){
-			UI.transform.position = new Vector3(pos_4.x,pos_4.y,0);
-			o2++;
+			UI.transform.position = bottomRight;
 		}
 	
 	}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Runtime.InteropServices;
 
 /// <summary>
 /// Drags a vertical object list with mouse or touch, highlights the picked object and places a copy
