@@ -256,7 +256,7 @@ void switchCars(int i)
 		startPos = touchPos;
 // Car_Body is the shared material asset. The colour buttons below change it for every renderer
 // that uses it.
-Material whiteMat=Resources.Load ("Car_Body")as Material;
+Material bodyMaterial=Resources.Load ("Car_Body")as Material;
 		Ray ray = GameObject.Find("Camera_UI").camera.ScreenPointToRay(touchPos);
 		RaycastHit hit;
 		// A press that hits no collider clears ObjBegan, so the previous press does not run again.
@@ -477,46 +477,46 @@ RebuiltShow(true);FlowerShow(false);}
 			// Each preset writes tint and specular into the shared Car_Body material. init_SC1 and
 			// init_SC3 reset it to white.
 			if(ObjBegan.name == "Re_color_051"){
-				whiteMat.SetColor("_MainTint" , new Color(1f,1f,1f,1));
-        			whiteMat.SetColor("_SpecColor" , new Color(0.4f, 0.4f, 0.4f, 0.25f));
+				bodyMaterial.SetColor("_MainTint" , new Color(1f,1f,1f,1));
+        			bodyMaterial.SetColor("_SpecColor" , new Color(0.4f, 0.4f, 0.4f, 0.25f));
 
 			}
 
 			if(ObjBegan.name == "Re_color_02"){
-				whiteMat.SetColor("_MainTint" , new Color(0.4f,0.4f,0.4f,0));
-        			whiteMat.SetColor("_SpecColor" , new Color(0.6f, 0.6f, 0.6f, 0));
+				bodyMaterial.SetColor("_MainTint" , new Color(0.4f,0.4f,0.4f,0));
+        			bodyMaterial.SetColor("_SpecColor" , new Color(0.6f, 0.6f, 0.6f, 0));
 				}
 			if(ObjBegan.name == "Re_color_03"){
-				whiteMat.SetColor("_MainTint" , new Color(0.05f,0.05f,0.05f,0));
-        			whiteMat.SetColor("_SpecColor" , new Color(0.0f, 0.0f, 0.0f, 0));
+				bodyMaterial.SetColor("_MainTint" , new Color(0.05f,0.05f,0.05f,0));
+        			bodyMaterial.SetColor("_SpecColor" , new Color(0.0f, 0.0f, 0.0f, 0));
 				}
 			if(ObjBegan.name == "Re_color_04"){
-				whiteMat.SetColor("_MainTint" , new Color(0.3411765f,  0.03137255f,  0.01176471f,0));
-        			whiteMat.SetColor("_SpecColor" , new Color(0.8666667f,0.4039216f,0.3803922f, 0));
+				bodyMaterial.SetColor("_MainTint" , new Color(0.3411765f,  0.03137255f,  0.01176471f,0));
+        			bodyMaterial.SetColor("_SpecColor" , new Color(0.8666667f,0.4039216f,0.3803922f, 0));
 				}
 			if(ObjBegan.name == "Re_color_011"){
-				whiteMat.SetColor("_MainTint" , new Color(1f, 0.3294118f, 0f,0));
-        			whiteMat.SetColor("_SpecColor" , new Color(0.972549f, 0.9058824f, 0.5058824f, 0));
+				bodyMaterial.SetColor("_MainTint" , new Color(1f, 0.3294118f, 0f,0));
+        			bodyMaterial.SetColor("_SpecColor" , new Color(0.972549f, 0.9058824f, 0.5058824f, 0));
 				}
 			if(ObjBegan.name == "Re_color_061"){
-				whiteMat.SetColor("_MainTint" , new Color(0f, 0.35f, 0.5f,0));
-        			whiteMat.SetColor("_SpecColor" , new Color(0.3f, 0.6f, 0.7f, 0));
+				bodyMaterial.SetColor("_MainTint" , new Color(0f, 0.35f, 0.5f,0));
+        			bodyMaterial.SetColor("_SpecColor" , new Color(0.3f, 0.6f, 0.7f, 0));
 				}
 			if(ObjBegan.name == "Re_color_07"){
-				whiteMat.SetColor("_MainTint" , new Color(0.0f, 0.3f, 0.55f,0));
-        			whiteMat.SetColor("_SpecColor" , new Color(0.0f, 0.55f, 0.7f, 0));
+				bodyMaterial.SetColor("_MainTint" , new Color(0.0f, 0.3f, 0.55f,0));
+        			bodyMaterial.SetColor("_SpecColor" , new Color(0.0f, 0.55f, 0.7f, 0));
 				}
 			if(ObjBegan.name == "Re_color_08"){
-				whiteMat.SetColor("_MainTint" , new Color(0.1f, 0.15f, 0.2f,0));
-        			whiteMat.SetColor("_SpecColor" , new Color(0.427451f,0.5882353f, 0.6745098f, 0));
+				bodyMaterial.SetColor("_MainTint" , new Color(0.1f, 0.15f, 0.2f,0));
+        			bodyMaterial.SetColor("_SpecColor" , new Color(0.427451f,0.5882353f, 0.6745098f, 0));
 				}
 			if(ObjBegan.name == "Re_color_09"){
-				whiteMat.SetColor("_MainTint" , new Color(0.1686275f, 0.0f, 0.2705882f,0));
-        			whiteMat.SetColor("_SpecColor" , new Color(0.827451f,0.6901961f, 0.8156863f, 0));
+				bodyMaterial.SetColor("_MainTint" , new Color(0.1686275f, 0.0f, 0.2705882f,0));
+        			bodyMaterial.SetColor("_SpecColor" , new Color(0.827451f,0.6901961f, 0.8156863f, 0));
 				}
 			if(ObjBegan.name == "Re_color_10"){
-				whiteMat.SetColor("_MainTint" , new Color(0.2f,0.01f,0.05f,0));
-        			whiteMat.SetColor("_SpecColor" , new Color(0.7f, 0.6f, 0.4f, 0));
+				bodyMaterial.SetColor("_MainTint" , new Color(0.2f,0.01f,0.05f,0));
+        			bodyMaterial.SetColor("_SpecColor" , new Color(0.7f, 0.6f, 0.4f, 0));
 				}
 
 			}
@@ -774,11 +774,11 @@ void UI_Hi(int test)
 		init_scences();
 		madaShow(false);
 		
-		Material whiteMat=Resources.Load ("Car_Body")as Material;
+		Material bodyMaterial=Resources.Load ("Car_Body")as Material;
 		Texture mmt=Resources.Load("clear")as Texture;
-		whiteMat.SetTexture("_MainTex" , mmt);
-		whiteMat.SetColor("_MainTint" , new Color(1f,1f,1f,1));
-        	whiteMat.SetColor("_SpecColor" , new Color(0.4f, 0.4f, 0.4f, 0.25f));
+		bodyMaterial.SetTexture("_MainTex" , mmt);
+		bodyMaterial.SetColor("_MainTint" , new Color(1f,1f,1f,1));
+        	bodyMaterial.SetColor("_SpecColor" , new Color(0.4f, 0.4f, 0.4f, 0.25f));
 	}
 	
 	/// <summary>
@@ -809,11 +809,11 @@ void UI_Hi(int test)
 
 		InitCameras_SC1();
 
-		Material whiteMat=Resources.Load ("Car_Body")as Material;
+		Material bodyMaterial=Resources.Load ("Car_Body")as Material;
 		Texture mmt=Resources.Load("clear")as Texture;
-		whiteMat.SetTexture("_MainTex" , mmt);
-		whiteMat.SetColor("_MainTint" , new Color(1f,1f,1f,1));
-        	whiteMat.SetColor("_SpecColor" , new Color(0.4f, 0.4f, 0.4f, 0.25f));
+		bodyMaterial.SetTexture("_MainTex" , mmt);
+		bodyMaterial.SetColor("_MainTint" , new Color(1f,1f,1f,1));
+        	bodyMaterial.SetColor("_SpecColor" , new Color(0.4f, 0.4f, 0.4f, 0.25f));
 
 		GameObject.Find("Shader_a").renderer.enabled=false;	
 		madaShow(false);	
@@ -839,22 +839,22 @@ void UI_Hi(int test)
 		     	au.SetTexture("_MainTex",playMap);
 		music_s_2.mute = true;
 		///******Power start init_scences
-		GameObject EV_End=GameObject.Find("UI_EV");
-		GameObject HEV_End=GameObject.Find("UI_HEV");
-		GameObject ECO_End=GameObject.Find("UI_ECO");
-		GameObject SP_End=GameObject.Find("UI_SP");
-		UI_Power PP=GameObject.Find("Scenes").GetComponent("UI_Power")as UI_Power;
-		PP.Speed = 0f;
-		EV_End.renderer.enabled=true;
-		PP.EV=true;
-		HEV_End.renderer.enabled=false;
-		PP.HEV=false;
-		PP.H=false;
-		ECO_End.renderer.enabled=true;
-		SP_End.renderer.enabled=false;
-		PP.Sport=false;
-		PP.ECO=true;
-		PP.ECO_Sport=1f;
+		GameObject UI_EV=GameObject.Find("UI_EV");
+		GameObject UI_HEV=GameObject.Find("UI_HEV");
+		GameObject UI_ECO=GameObject.Find("UI_ECO");
+		GameObject UI_SP=GameObject.Find("UI_SP");
+		UI_Power UIP=GameObject.Find("Scenes").GetComponent("UI_Power")as UI_Power;
+		UIP.Speed = 0f;
+		UI_EV.renderer.enabled=true;
+		UIP.EV=true;
+		UI_HEV.renderer.enabled=false;
+		UIP.HEV=false;
+		UIP.H=false;
+		UI_ECO.renderer.enabled=true;
+		UI_SP.renderer.enabled=false;
+		UIP.Sport=false;
+		UIP.ECO=true;
+		UIP.ECO_Sport=1f;
 		///******Power End init_scences
 		rebulitCar_init();
 		
@@ -1163,28 +1163,28 @@ void UI_Hi(int test)
 
 	public void PowerShow(bool test)
 	{
-		GameObject UI_Power=GameObject.Find("UI_Power");
+		GameObject panel=GameObject.Find("UI_Power");
 		if(test)
 		{
-			UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, 0f,UI_Power.transform.position.z), 100);
+			panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, 0f,panel.transform.position.z), 100);
 		}else
 		{
 
-			UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, -350f,UI_Power.transform.position.z), 100);
+			panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, -350f,panel.transform.position.z), 100);
 
 		}
 	}
 
 	public void Rebuilt_INDEX_Show(bool test)
 	{
-		GameObject UI_Power=GameObject.Find("UI_Rebuilt_INDEX");
+		GameObject panel=GameObject.Find("UI_Rebuilt_INDEX");
 		if(test)
 		{
-			UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, 0f,UI_Power.transform.position.z), 100);
+			panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, 0f,panel.transform.position.z), 100);
 		}else
 		{
 			
-			UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, -100f,UI_Power.transform.position.z), 100);
+			panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, -100f,panel.transform.position.z), 100);
 			
 		}
 	}
@@ -1198,12 +1198,12 @@ void UI_Hi(int test)
 	/// </summary>
 	public void RebuiltShow(bool test)
 	{
-		GameObject UI_Power=GameObject.Find("UI_rebuilt");
+		GameObject panel=GameObject.Find("UI_rebuilt");
 
 		if(test)
-		{UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, 0f,UI_Power.transform.position.z), 100);
+		{panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, 0f,panel.transform.position.z), 100);
 			}else
-		{UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, -100f,UI_Power.transform.position.z), 100);
+		{panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, -100f,panel.transform.position.z), 100);
 			
 		}
 	}
@@ -1229,70 +1229,70 @@ void UI_Hi(int test)
 	#region 
 	public void ColorShow(bool test)
 	{
-		GameObject UI_Power=GameObject.Find("Re_color");
+		GameObject panel=GameObject.Find("Re_color");
 
 		if(test)
-		{UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, -100,UI_Power.transform.position.z), 100);
+		{panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, -100,panel.transform.position.z), 100);
 			}else
-		{UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, -500,UI_Power.transform.position.z), 100);
+		{panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, -500,panel.transform.position.z), 100);
 			
 		}
 	}
 	 public void ColorShow3(bool test)
 	{
-		GameObject UI_Power=GameObject.Find("Me_color");
+		GameObject panel=GameObject.Find("Me_color");
 		
 		if(test)
-		{UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, 0,UI_Power.transform.position.z), 100);
+		{panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, 0,panel.transform.position.z), 100);
 		}else
-		{UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, -500,UI_Power.transform.position.z), 100);
+		{panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, -500,panel.transform.position.z), 100);
 			
 		}
 	}
 	
 	public void ColorShow2(bool test)
 	{
-		GameObject UI_Power=GameObject.Find("Re_color");
+		GameObject panel=GameObject.Find("Re_color");
 		
 		if(test)
-		{UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, 0,UI_Power.transform.position.z), 100);
+		{panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, 0,panel.transform.position.z), 100);
 		}else
-		{UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, -500,UI_Power.transform.position.z), 100);
+		{panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, -500,panel.transform.position.z), 100);
 			
 		}
 	}
 	
 	public void FlowerShow(bool test)
 	{
-		GameObject UI_Power=GameObject.Find("UI_Decal");
+		GameObject panel=GameObject.Find("UI_Decal");
 		
 		if(test)
-		{UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, 300,UI_Power.transform.position.z), 100);
+		{panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, 300,panel.transform.position.z), 100);
 		}else
-		{UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, -500,UI_Power.transform.position.z), 100);
+		{panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, -500,panel.transform.position.z), 100);
 			
 		}
 	}
 
 	public void ScoreShow(bool test)
 	{
-		GameObject UI_Power=GameObject.Find("UI_Score");
+		GameObject panel=GameObject.Find("UI_Score");
 		
 		if(test)
-		{UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, 0,UI_Power.transform.position.z), 100);
+		{panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, 0,panel.transform.position.z), 100);
 		}else
-		{UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, 300,UI_Power.transform.position.z), 100);
+		{panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, 300,panel.transform.position.z), 100);
 			
 		}
 	}
 	public void ClockShow(bool test)
 	{
-		GameObject UI_Power=GameObject.Find("UI_Clocks_");
+		GameObject panel=GameObject.Find("UI_Clocks_");
 		
 		if(test)
-		{UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, 0,UI_Power.transform.position.z), 100);
+		{panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, 0,panel.transform.position.z), 100);
 		}else
-		{UI_Power.transform.position = Vector3.Lerp(UI_Power.transform.position, new Vector3(UI_Power.transform.position.x, 150,UI_Power.transform.position.z), 100);
+		{panel.transform.position = Vector3.Lerp(panel.transform.position, new Vector3(panel.transform.position.x, 150,panel.transform.position.z), 100);
 			
 		}
 	}
@@ -1303,22 +1303,20 @@ void UI_Hi(int test)
 	/// </summary>
 	public void ClockSwitch(bool test)
 	{
-		GameObject UI_Power=GameObject.Find("UI_Clocks");
-		GameObject sss=GameObject.Find("startButton");
-		HigScore  HOC=GameObject.Find("Scenes").GetComponent("HigScore")as HigScore;
+		GameObject clockFace=GameObject.Find("UI_Clocks");
+		GameObject startButton=GameObject.Find("startButton");
+		HigScore  HS=GameObject.Find("Scenes").GetComponent("HigScore")as HigScore;
 
 		if(test)
 		{
-			HOC.clock=false;
-			TextMesh sccc = sss.GetComponent<TextMesh>();
-			sccc.text ="开始";
+			HS.clock=false;
+			startButton.GetComponent<TextMesh>().text ="开始";
 
-			UI_Power.renderer.material.color= new Color(1f, 1f, 1f, 1f);
+			clockFace.renderer.material.color= new Color(1f, 1f, 1f, 1f);
 		}else
 		{	
-			TextMesh sccc = sss.GetComponent<TextMesh>();
-			sccc.text ="停止";
-			UI_Power.renderer.material.color= new Color(0f, 0f, 0f, 1f);
+			startButton.GetComponent<TextMesh>().text ="停止";
+			clockFace.renderer.material.color= new Color(0f, 0f, 0f, 1f);
 			IconRebulitShow();
 			Light_On(false);
 			lig=false;
@@ -1512,9 +1510,9 @@ void UI_Hi(int test)
 		}else{bg_1.transform.position = new Vector3(bg_1.transform.position.x, 200,bg_1.transform.position.z);}
 	}
 public void Light_On(bool test){
-		GameObject bg_1=GameObject.Find("Light_On"); 
-		if(test){bg_1.transform.position = new Vector3(bg_1.transform.position.x, 0,bg_1.transform.position.z);
-		}else{bg_1.transform.position = new Vector3(bg_1.transform.position.x, -200,bg_1.transform.position.z);}
+		GameObject lights=GameObject.Find("Light_On"); 
+		if(test){lights.transform.position = new Vector3(lights.transform.position.x, 0,lights.transform.position.z);
+		}else{lights.transform.position = new Vector3(lights.transform.position.x, -200,lights.transform.position.z);}
 	}
 
 
@@ -1562,7 +1560,7 @@ public void Light_On(bool test){
 		Camera.main.fieldOfView = 45;
 	}
 	/// <summary>
-	/// Automatic walkthrough. Each step frames a camera preset, waits tttt seconds, reveals one
+	/// Automatic walkthrough. Each step frames a camera preset, waits pause seconds, reveals one
 	/// part, hides its icon, plays the click sound and moves the pointer.
 	/// </summary>
 	IEnumerator autoPlay(){
@@ -1580,10 +1578,10 @@ public void Light_On(bool test){
 		// part is revealed.
 		HS.carnum=0;
 		GameObject.Find ("Shader_a").renderer.enabled=false;
-		float tttt = 1f;
+		float pause = 1f;
 		UIRE.Stop=new Vector3(-274,-82.55096f,0);
 		CamerasPut("0");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		// Checked after every wait. mybreak is cleared on exit so the next walkthrough is not
 		// stopped at its first check.
 		if (mybreak==true){mybreak=false;yield break;}
@@ -1602,10 +1600,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		// UIRE.Stop is the pointer target. Its X follows which icon row the current part sits in.
 		UIRE.Stop=new Vector3(274,-82.55096f,0);
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("7");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_015_DoorA"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1617,7 +1615,7 @@ public void Light_On(bool test){
 		music_s_4.Play();
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(274,-82.55096f,0);
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_016_DoorB"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1630,10 +1628,10 @@ public void Light_On(bool test){
 		music_s_4.Play();
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(274,-82.55096f,0);
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("8");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_017_DoorC"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1646,7 +1644,7 @@ public void Light_On(bool test){
 		music_s_4.Play();
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(274,-82.55096f,0);
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_018_DoorD"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1660,10 +1658,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(274,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("5");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_023_CarFront"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1677,10 +1675,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(274,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("6");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_024_CarBack"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1694,10 +1692,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(274,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("9");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_025_BackChongdian"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1711,10 +1709,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(274,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("0");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_012_CarInside"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1728,10 +1726,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(274,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("5");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_006_P_Fadongji"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1745,10 +1743,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(36,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("5");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_007_P_Biansuqi"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1762,10 +1760,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(36,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("5");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_008_P_Diandongji"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1779,10 +1777,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(36,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("00");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_004_RoolFront"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1796,10 +1794,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(36,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("00");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_005_RoolBack"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1813,10 +1811,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(36,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("0");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_003_Wheel_C"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1830,10 +1828,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(36,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("5");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_009_P_DianjiCtrl"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1847,10 +1845,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(-148,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("3");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_021_LightC"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1864,10 +1862,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(-148,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("4");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_022_LightD"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1881,10 +1879,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(-148,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("3");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_014_Chair"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1898,10 +1896,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(-148,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("4");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_010_P_Dianchi"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1915,10 +1913,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(-148,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("6");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_011_P_DianchiCtrl"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1932,10 +1930,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(-148,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("1");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_019_LightA"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1949,10 +1947,10 @@ public void Light_On(bool test){
 		checkTrans(cars);
 		UIRE.Stop=new Vector3(-148,-82.55096f,0);
 		if (mybreak==true){mybreak=false;yield break;}
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("2");
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		cars=GameObject.Find("V_020_LightB"); 
 		img=GameObject.Find("img_"+cars.name.Substring(2,3)); 
@@ -1964,12 +1962,12 @@ public void Light_On(bool test){
 		}
 		music_s_4.Play();
 		checkTrans(cars);
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("init");
 		
 		
-		yield return new WaitForSeconds(tttt);
+		yield return new WaitForSeconds(pause);
 		if (mybreak==true){mybreak=false;yield break;}
 		CamerasPut("init");
 
@@ -2247,7 +2245,7 @@ public void setMat(string obj,string mat)
 	/// than GuiTest. On wide screens every target shifts left by 17.415.
 	/// </summary>
 	IEnumerator GuiPlay(bool GuiTest){
-		float tttt = 0.02f;
+		float pause = 0.02f;
 		float T_of= 17.415f*choose;
 		GameObject Gui_a = GameObject.Find("Me_color_01");
 		GameObject Gui_b = GameObject.Find("Me_color_03");
@@ -2257,29 +2255,29 @@ public void setMat(string obj,string mat)
 		if(op){
 			// Example: with choose = 1, the info label first goes to -102.76 - 17.415 = -120.17.
 			Gui_d.transform.position = new Vector3(-102.759670f-T_of, Gui_d.transform.position.y, Gui_d.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_d.transform.position = new Vector3(-92.31596f-T_of, Gui_d.transform.position.y, Gui_d.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_c.transform.position = new Vector3(-77.2189f-T_of, Gui_c.transform.position.y, Gui_c.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_c.transform.position = new Vector3(-61.33938f-T_of, Gui_c.transform.position.y, Gui_c.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_b.transform.position = new Vector3(-40f-T_of, Gui_b.transform.position.y, Gui_b.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_b.transform.position = new Vector3(-26.73705f-T_of, Gui_b.transform.position.y, Gui_b.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_a.transform.position = new Vector3(-7.728803f-T_of, Gui_a.transform.position.y, Gui_a.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_a.transform.position = new Vector3(7.728803f-T_of, Gui_a.transform.position.y, Gui_a.transform.position.z);
 		}
 		else{
 			// Closing sends every button to x = -150 regardless of screen shape.
 			Gui_a.transform.position = new Vector3(-150, Gui_a.transform.position.y, Gui_a.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_b.transform.position = new Vector3(-150, Gui_b.transform.position.y, Gui_b.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_c.transform.position = new Vector3(-150, Gui_c.transform.position.y, Gui_c.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_d.transform.position = new Vector3(-150, Gui_d.transform.position.y, Gui_d.transform.position.z);
 		}
 	}
@@ -2288,31 +2286,31 @@ public void setMat(string obj,string mat)
 	/// Same stepped slide for the marks, info and interior toggle buttons. It reads op2.
 	/// </summary>
 	IEnumerator GuiPlay2(bool GuiTest){
-		float tttt = 0.02f;
+		float pause = 0.02f;
 		float T_of= 17.415f*choose;
 		GameObject Gui_a = GameObject.Find("Cars_ToggleMarks");
 		GameObject Gui_b = GameObject.Find("Cars_ToggleInfos");
 		GameObject Gui_c = GameObject.Find("UI_toogel");
 		if(op2){
 			Gui_c.transform.position = new Vector3(-104.2634f-T_of, Gui_c.transform.position.y, Gui_c.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_c.transform.position = new Vector3(-83.31476f-T_of, Gui_c.transform.position.y, Gui_c.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_b.transform.position = new Vector3(-73.17827f-T_of, Gui_b.transform.position.y, Gui_b.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_b.transform.position = new Vector3(-52.68507f-T_of, Gui_b.transform.position.y, Gui_b.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_a.transform.position = new Vector3(-28.15581f-T_of, Gui_a.transform.position.y, Gui_a.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_a.transform.position = new Vector3(-3.108562f-T_of, Gui_a.transform.position.y, Gui_a.transform.position.z);
 		}
 		else{
 			Gui_a.transform.position = new Vector3(-200, Gui_a.transform.position.y, Gui_a.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_b.transform.position = new Vector3(-200, Gui_b.transform.position.y, Gui_b.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_c.transform.position = new Vector3(-200, Gui_c.transform.position.y, Gui_c.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 		}
 	}
 	
@@ -2321,7 +2319,7 @@ public void setMat(string obj,string mat)
 	/// them. It reads op4.
 	/// </summary>
 	IEnumerator GuiPlay4(bool GuiTest){
-		float tttt = 0.02f;
+		float pause = 0.02f;
 		float T_of= 17.415f*choose;
 		GameObject Gui_a = GameObject.Find("Re_color_011");
 		GameObject Gui_b = GameObject.Find("Re_color_061");
@@ -2330,32 +2328,32 @@ public void setMat(string obj,string mat)
 		if(op4){
 			Gui_c.transform.position = new Vector3(-103f-T_of, Gui_c.transform.position.y, Gui_c.transform.position.z);
 			re_a.transform.position = new Vector3(-400-T_of, re_a.transform.position.y, re_a.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_c.transform.position = new Vector3(-89.98257f-T_of, Gui_c.transform.position.y, Gui_c.transform.position.z);
 			re_a.transform.position = new Vector3(-200-T_of, re_a.transform.position.y, re_a.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_b.transform.position = new Vector3(-76.0619f-T_of, Gui_b.transform.position.y, Gui_b.transform.position.z);
 			re_a.transform.position = new Vector3(0-T_of, re_a.transform.position.y, re_a.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_b.transform.position = new Vector3(-63.6706f-T_of, Gui_b.transform.position.y, Gui_b.transform.position.z);
 			re_a.transform.position = new Vector3(200-T_of, re_a.transform.position.y, re_a.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_a.transform.position = new Vector3(-49.5034f-T_of, Gui_a.transform.position.y, Gui_a.transform.position.z);
 			re_a.transform.position = new Vector3(400-T_of, re_a.transform.position.y, re_a.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_a.transform.position = new Vector3(-36.49075f-T_of, Gui_a.transform.position.y, Gui_a.transform.position.z);
 			re_a.transform.position = new Vector3(557-T_of, re_a.transform.position.y, re_a.transform.position.z);
 		}
 		else{
 			Gui_a.transform.position = new Vector3(-200-T_of, Gui_a.transform.position.y, Gui_a.transform.position.z);
 			re_a.transform.position = new Vector3(-360-T_of, re_a.transform.position.y, re_a.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_b.transform.position = new Vector3(-200-T_of, Gui_b.transform.position.y, Gui_b.transform.position.z);
 			re_a.transform.position = new Vector3(-514-T_of, re_a.transform.position.y, re_a.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 			Gui_c.transform.position = new Vector3(-200-T_of, Gui_c.transform.position.y, Gui_c.transform.position.z);
 			re_a.transform.position = new Vector3(-657-T_of, re_a.transform.position.y, re_a.transform.position.z);
-			yield return new WaitForSeconds(tttt);
+			yield return new WaitForSeconds(pause);
 		}
 	}
 	
