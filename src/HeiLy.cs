@@ -213,20 +213,20 @@ public class HeiLy : MonoBehaviour {
 				if(tag[1].Length>3 && tag[1].Substring(3,1)=="."){
 					SPEED=tag[1].Substring(0,3);
 				}
-				GameObject J1 = GameObject.Find("W1");
-				J1.GetComponent<TextMesh>().text = SPEED;
+				GameObject watchDisplay_1 = GameObject.Find("W1");
+				watchDisplay_1.GetComponent<TextMesh>().text = SPEED;
 				int speed = int.Parse(SPEED);
 				// Integer arithmetic maps speed onto a 210-degree needle sweep for 240. 120 km/h
 				// gives -105 degrees, with the fraction dropped.
 				SpeedRot = (-speed)*210/240 ;
-				GameObject wtc1=GameObject.Find("watchPoint_1");
-				wtc1.transform.localRotation = Quaternion.Euler(0,0,SpeedRot);
+				GameObject watchPoint_1=GameObject.Find("watchPoint_1");
+				watchPoint_1.transform.localRotation = Quaternion.Euler(0,0,SpeedRot);
 			}
 			
 			if( tag[0]=="电池组当前容量指数" ){
 				b = tag[1];
-				GameObject J3 = GameObject.Find("W3");
-				J3.GetComponent<TextMesh>().text = (tag[1]+"%");
+				GameObject watchDisplay_3 = GameObject.Find("W3");
+				watchDisplay_3.GetComponent<TextMesh>().text = (tag[1]+"%");
 			}
 			
 			if( tag[0]=="平均电耗" ){
@@ -242,13 +242,13 @@ public class HeiLy : MonoBehaviour {
 					XH=tag[1].Substring(0,2);
 				}
 				
-				GameObject J2 = GameObject.Find("W2");
-				J2.GetComponent<TextMesh>().text = XH;
+				GameObject watchDisplay_2 = GameObject.Find("W2");
+				watchDisplay_2.GetComponent<TextMesh>().text = XH;
 				int xh = int.Parse(XH);
-				GameObject wtc2=GameObject.Find("watchPoint_2");
+				GameObject watchPoint_2=GameObject.Find("watchPoint_2");
 				// Each unit of consumption turns the needle by 1.1 degrees clockwise. A value of
 				// 20 gives -22 degrees.
-				wtc2.transform.localRotation = Quaternion.Euler(0,0,-xh*1.1f);
+				watchPoint_2.transform.localRotation = Quaternion.Euler(0,0,-xh*1.1f);
 			}
 			
 			
@@ -361,13 +361,13 @@ public GameObject PowerType;
 		UVx=UVx-SpeedRot*0.001f;
 		UVy=UVy+SpeedRot*0.001f;
 		
-		Vector2 tttb1 = new Vector2(UVx,0);
+		Vector2 offset = new Vector2(UVx,0);
 		
 		if(PowerType == "a1"){
             Sb1.renderer.enabled = false;
             Sb2.renderer.enabled = false;
 
-            bb.SetTextureOffset("_MainTex",tttb1);    
+            bb.SetTextureOffset("_MainTex",offset);    
            
             Sc1.renderer.enabled = false;
             Sc2.renderer.enabled = false;
@@ -375,20 +375,20 @@ public GameObject PowerType;
             Sd1.renderer.enabled = true;
             Sd2.renderer.enabled = true;
             
-            aa.SetTextureOffset("_MainTex",tttb1);
+            aa.SetTextureOffset("_MainTex",offset);
             // cc and dd scroll opposite to aa, bb and ee, so those segments flow the other way.
-            cc.SetTextureOffset("_MainTex",-tttb1);
+            cc.SetTextureOffset("_MainTex",-offset);
             
             Sa1.renderer.enabled = false;
-            ee.SetTextureOffset("_MainTex",tttb1);
+            ee.SetTextureOffset("_MainTex",offset);
             Sa2.renderer.enabled = true;
-            dd.SetTextureOffset("_MainTex",-tttb1);
+            dd.SetTextureOffset("_MainTex",-offset);
         }
 		
 		if(PowerType == "a2"){
             Sb1.renderer.enabled = false;
             Sb2.renderer.enabled = false;
-            bb.SetTextureOffset("_MainTex",tttb1);
+            bb.SetTextureOffset("_MainTex",offset);
             
             Sc1.renderer.enabled = true;
             Sc2.renderer.enabled = true;
@@ -396,19 +396,19 @@ public GameObject PowerType;
             Sd1.renderer.enabled = false;
             Sd2.renderer.enabled = false;
             
-            aa.SetTextureOffset("_MainTex",tttb1);
-            cc.SetTextureOffset("_MainTex",-tttb1);
+            aa.SetTextureOffset("_MainTex",offset);
+            cc.SetTextureOffset("_MainTex",-offset);
             
             Sa1.renderer.enabled = true;
-            ee.SetTextureOffset("_MainTex",tttb1);
+            ee.SetTextureOffset("_MainTex",offset);
             Sa2.renderer.enabled = false;
-            dd.SetTextureOffset("_MainTex",-tttb1);
+            dd.SetTextureOffset("_MainTex",-offset);
         }
 		
 		if(PowerType == "a3"){
             Sb1.renderer.enabled = true;
             Sb2.renderer.enabled = true;
-            bb.SetTextureOffset("_MainTex",tttb1);
+            bb.SetTextureOffset("_MainTex",offset);
             
             Sc1.renderer.enabled = false;
             Sc2.renderer.enabled = false;
@@ -416,19 +416,19 @@ public GameObject PowerType;
             Sd1.renderer.enabled = false;
             Sd2.renderer.enabled = false;
             
-            aa.SetTextureOffset("_MainTex",tttb1);
-            cc.SetTextureOffset("_MainTex",-tttb1);
+            aa.SetTextureOffset("_MainTex",offset);
+            cc.SetTextureOffset("_MainTex",-offset);
             
             Sa1.renderer.enabled = false;
-            ee.SetTextureOffset("_MainTex",tttb1);
+            ee.SetTextureOffset("_MainTex",offset);
             Sa2.renderer.enabled = false;
-            dd.SetTextureOffset("_MainTex",-tttb1);
+            dd.SetTextureOffset("_MainTex",-offset);
         }
 		
 		if(PowerType == "clear"){
             Sb1.renderer.enabled = false;
             Sb2.renderer.enabled = false;
-            bb.SetTextureOffset("_MainTex",tttb1);
+            bb.SetTextureOffset("_MainTex",offset);
             
             Sc1.renderer.enabled = false;
             Sc2.renderer.enabled = false;
@@ -436,19 +436,19 @@ public GameObject PowerType;
             Sd1.renderer.enabled = false;
             Sd2.renderer.enabled = false;
             
-            aa.SetTextureOffset("_MainTex",tttb1);
-            cc.SetTextureOffset("_MainTex",-tttb1);
+            aa.SetTextureOffset("_MainTex",offset);
+            cc.SetTextureOffset("_MainTex",-offset);
             
             Sa1.renderer.enabled = false;
-            ee.SetTextureOffset("_MainTex",tttb1);
+            ee.SetTextureOffset("_MainTex",offset);
             Sa2.renderer.enabled = false;
-            dd.SetTextureOffset("_MainTex",-tttb1);
+            dd.SetTextureOffset("_MainTex",-offset);
         }
 		
 		if(PowerType == "b1"){
             Sb1.renderer.enabled = true;
             Sb2.renderer.enabled = true;
-            bb.SetTextureOffset("_MainTex",tttb1);
+            bb.SetTextureOffset("_MainTex",offset);
             
             Sc1.renderer.enabled = false;
             Sc2.renderer.enabled = false;
@@ -456,19 +456,19 @@ public GameObject PowerType;
             Sd1.renderer.enabled = true;
             Sd2.renderer.enabled = true;
             
-            aa.SetTextureOffset("_MainTex",tttb1);
-            cc.SetTextureOffset("_MainTex",-tttb1);
+            aa.SetTextureOffset("_MainTex",offset);
+            cc.SetTextureOffset("_MainTex",-offset);
             
             Sa1.renderer.enabled = false;
-            ee.SetTextureOffset("_MainTex",tttb1);
+            ee.SetTextureOffset("_MainTex",offset);
             Sa2.renderer.enabled = true;
-            dd.SetTextureOffset("_MainTex",-tttb1);
+            dd.SetTextureOffset("_MainTex",-offset);
         }
 		
 		if(PowerType == "b2"){
             Sb1.renderer.enabled = true;
             Sb2.renderer.enabled = true;
-            bb.SetTextureOffset("_MainTex",tttb1);
+            bb.SetTextureOffset("_MainTex",offset);
             
             Sc1.renderer.enabled = false;
             Sc2.renderer.enabled = false;
@@ -476,19 +476,19 @@ public GameObject PowerType;
             Sd1.renderer.enabled = true;
             Sd2.renderer.enabled = true;
             
-            aa.SetTextureOffset("_MainTex",tttb1);
-            cc.SetTextureOffset("_MainTex",-tttb1);
+            aa.SetTextureOffset("_MainTex",offset);
+            cc.SetTextureOffset("_MainTex",-offset);
             
             Sa1.renderer.enabled = false;
-            ee.SetTextureOffset("_MainTex",tttb1);
+            ee.SetTextureOffset("_MainTex",offset);
             Sa2.renderer.enabled = false;
-            dd.SetTextureOffset("_MainTex",-tttb1);
+            dd.SetTextureOffset("_MainTex",-offset);
         }
 		
 		if(PowerType == "b3"){
             Sb1.renderer.enabled = true;
             Sb2.renderer.enabled = true;
-            bb.SetTextureOffset("_MainTex",tttb1);
+            bb.SetTextureOffset("_MainTex",offset);
             
             Sc1.renderer.enabled = true;
             Sc2.renderer.enabled = true;
@@ -496,20 +496,20 @@ public GameObject PowerType;
             Sd1.renderer.enabled = false;
             Sd2.renderer.enabled = false;
             
-            aa.SetTextureOffset("_MainTex",tttb1);
-            cc.SetTextureOffset("_MainTex",-tttb1);
+            aa.SetTextureOffset("_MainTex",offset);
+            cc.SetTextureOffset("_MainTex",-offset);
             
             Sa1.renderer.enabled = true;
-            ee.SetTextureOffset("_MainTex",tttb1);
+            ee.SetTextureOffset("_MainTex",offset);
             Sa2.renderer.enabled = false;
-            dd.SetTextureOffset("_MainTex",-tttb1);
+            dd.SetTextureOffset("_MainTex",-offset);
         }
 		
 		// "a9" and "b1" are never requested by getLYData. "a9" matches "b3".
 		if(PowerType == "a9"){
             Sb1.renderer.enabled = true;
             Sb2.renderer.enabled = true;
-            bb.SetTextureOffset("_MainTex",tttb1);
+            bb.SetTextureOffset("_MainTex",offset);
             
             Sc1.renderer.enabled = true;
             Sc2.renderer.enabled = true;
@@ -517,13 +517,13 @@ public GameObject PowerType;
             Sd1.renderer.enabled = false;
             Sd2.renderer.enabled = false;
             
-            aa.SetTextureOffset("_MainTex",tttb1);
-            cc.SetTextureOffset("_MainTex",-tttb1);
+            aa.SetTextureOffset("_MainTex",offset);
+            cc.SetTextureOffset("_MainTex",-offset);
             
             Sa1.renderer.enabled = true;
-            ee.SetTextureOffset("_MainTex",tttb1);
+            ee.SetTextureOffset("_MainTex",offset);
             Sa2.renderer.enabled = false;
-            dd.SetTextureOffset("_MainTex",-tttb1);
+            dd.SetTextureOffset("_MainTex",-offset);
         }
 		
 	}

@@ -181,8 +181,8 @@ public class UI_Power : MonoBehaviour
 	/// </summary>
 	void UI_Began(Vector3 touchPos)
 	{
-		var somRay = CameraUI.camera.ScreenPointToRay(touchPos);
-		if( Physics.Raycast(somRay,out hit))	{	ObjBegan = hit.collider.gameObject;		}
+		var ray = CameraUI.camera.ScreenPointToRay(touchPos);
+		if( Physics.Raycast(ray,out hit))	{	ObjBegan = hit.collider.gameObject;		}
 		if(ObjBegan.tag=="UI")
 		{	
 			Camera.main.gameObject.GetComponent<CameraRotation>().state="SOC_sel";
@@ -242,8 +242,8 @@ public class UI_Power : MonoBehaviour
 	/// </summary>
 	void UI_Stationary(Vector3 touchPos)
 	{
-		var somRay = CameraUI.camera.ScreenPointToRay(touchPos);
-		if( Physics.Raycast(somRay,out hit))	{	ObjTouch = hit.collider.gameObject;		}
+		var ray = CameraUI.camera.ScreenPointToRay(touchPos);
+		if( Physics.Raycast(ray,out hit))	{	ObjTouch = hit.collider.gameObject;		}
 		if(ObjBegan.name =="UI_push" && SOC>5.0f)
 		{	GameObject   UI_push_hi = GameObject.Find( "UI_push_hi" );
 			UI_push_hi.renderer.enabled=true     ;		
@@ -282,10 +282,10 @@ public class UI_Power : MonoBehaviour
 	/// </summary>
 	void UI_Ended()
 	{
-		GameObject   um1 = GameObject.Find( "UI_brake_hi" );
-		GameObject   um2 = GameObject.Find( "UI_push_hi" );
-		um1.renderer.enabled=false                  ;		
-		um2.renderer.enabled=false                  ;		
+		GameObject   UI_brake_hi = GameObject.Find( "UI_brake_hi" );
+		GameObject   UI_push_hi = GameObject.Find( "UI_push_hi" );
+		UI_brake_hi.renderer.enabled=false                  ;		
+		UI_push_hi.renderer.enabled=false                  ;		
 		Push				 =false					;
 		Stop				 =false					;		
 		ObjTouch 		 	 = GameObject.Find("None")				;
@@ -398,74 +398,74 @@ public class UI_Power : MonoBehaviour
 	{	
 		UVx								=	UVx-SpeedRot*(0.001f)						;
 		UVy     						=   UVy+SpeedRot*(0.001f)						;
-		Vector2   vv1                   =   new Vector2(UVx,0  )						;
+		Vector2   offset                   =   new Vector2(UVx,0  )						;
 		if(PowerType=="a1")
-		{/*a*/Sb1.renderer.enabled=false;Sb2.renderer.enabled=false;b.SetTextureOffset ("_MainTex", vv1);
+		{/*a*/Sb1.renderer.enabled=false;Sb2.renderer.enabled=false;b.SetTextureOffset ("_MainTex", offset);
 		/*b*/Sc1.renderer.enabled=false;Sc2.renderer.enabled=false;
-		 /*c*/Sd1.renderer.enabled=true ;Sd2.renderer.enabled=true ;a.SetTextureOffset ("_MainTex", vv1); 
+		 /*c*/Sd1.renderer.enabled=true ;Sd2.renderer.enabled=true ;a.SetTextureOffset ("_MainTex", offset); 
 		 // The negative offset makes this path appear to flow in the opposite direction.
-		 c.SetTextureOffset ("_MainTex", -vv1);
-		/*d*/Sa1.renderer.enabled=false;	     ee.SetTextureOffset("_MainTex", vv1);	
-		/*e*/Sa2.renderer.enabled=true ;      dd.SetTextureOffset("_MainTex",-vv1);	
+		 c.SetTextureOffset ("_MainTex", -offset);
+		/*d*/Sa1.renderer.enabled=false;	     ee.SetTextureOffset("_MainTex", offset);	
+		/*e*/Sa2.renderer.enabled=true ;      dd.SetTextureOffset("_MainTex",-offset);	
 		}
 		if(PowerType=="a2")
-		{	/*a*/Sb1.renderer.enabled=false;Sb2.renderer.enabled=false;b.SetTextureOffset ("_MainTex", vv1);
+		{	/*a*/Sb1.renderer.enabled=false;Sb2.renderer.enabled=false;b.SetTextureOffset ("_MainTex", offset);
 			/*b*/Sc1.renderer.enabled=true ;Sc2.renderer.enabled=true ;
-				 /*c*/Sd1.renderer.enabled=false ;Sd2.renderer.enabled=false ;a.SetTextureOffset ("_MainTex", vv1); 
-				 c.SetTextureOffset ("_MainTex", -vv1);
-			/*d*/Sa1.renderer.enabled=true ;       ee.SetTextureOffset("_MainTex", vv1);	
-			/*e*/Sa2.renderer.enabled=false;       dd.SetTextureOffset("_MainTex",-vv1);	
+				 /*c*/Sd1.renderer.enabled=false ;Sd2.renderer.enabled=false ;a.SetTextureOffset ("_MainTex", offset); 
+				 c.SetTextureOffset ("_MainTex", -offset);
+			/*d*/Sa1.renderer.enabled=true ;       ee.SetTextureOffset("_MainTex", offset);	
+			/*e*/Sa2.renderer.enabled=false;       dd.SetTextureOffset("_MainTex",-offset);	
 		}
 		if(PowerType=="a3")
-		{	/*a*/Sb1.renderer.enabled=true ;Sb2.renderer.enabled=true ;b.SetTextureOffset ("_MainTex", vv1);
+		{	/*a*/Sb1.renderer.enabled=true ;Sb2.renderer.enabled=true ;b.SetTextureOffset ("_MainTex", offset);
 			/*b*/Sc1.renderer.enabled=false;Sc2.renderer.enabled=false;
-				 /*c*/Sd1.renderer.enabled=false;Sd2.renderer.enabled=false;a.SetTextureOffset ("_MainTex", vv1); 
-				 c.SetTextureOffset ("_MainTex", -vv1);
-			/*d*/Sa1.renderer.enabled=false;       ee.SetTextureOffset("_MainTex", vv1);	
-			/*e*/Sa2.renderer.enabled=false;       dd.SetTextureOffset("_MainTex",-vv1);	
+				 /*c*/Sd1.renderer.enabled=false;Sd2.renderer.enabled=false;a.SetTextureOffset ("_MainTex", offset); 
+				 c.SetTextureOffset ("_MainTex", -offset);
+			/*d*/Sa1.renderer.enabled=false;       ee.SetTextureOffset("_MainTex", offset);	
+			/*e*/Sa2.renderer.enabled=false;       dd.SetTextureOffset("_MainTex",-offset);	
 		}
 		
 		if(PowerType=="clear")
-		{	/*a*/Sb1.renderer.enabled=false;Sb2.renderer.enabled=false;b.SetTextureOffset ("_MainTex", vv1);
+		{	/*a*/Sb1.renderer.enabled=false;Sb2.renderer.enabled=false;b.SetTextureOffset ("_MainTex", offset);
 			/*b*/Sc1.renderer.enabled=false;Sc2.renderer.enabled=false;
-				 /*c*/Sd1.renderer.enabled=false;Sd2.renderer.enabled=false;a.SetTextureOffset ("_MainTex", vv1); 
-				 c.SetTextureOffset ("_MainTex", -vv1);
-			/*d*/Sa1.renderer.enabled=false;       ee.SetTextureOffset("_MainTex", vv1);	
-			/*e*/Sa2.renderer.enabled=false;       dd.SetTextureOffset("_MainTex",-vv1);	
+				 /*c*/Sd1.renderer.enabled=false;Sd2.renderer.enabled=false;a.SetTextureOffset ("_MainTex", offset); 
+				 c.SetTextureOffset ("_MainTex", -offset);
+			/*d*/Sa1.renderer.enabled=false;       ee.SetTextureOffset("_MainTex", offset);	
+			/*e*/Sa2.renderer.enabled=false;       dd.SetTextureOffset("_MainTex",-offset);	
 
 		}		
 		if(PowerType=="b1")
-		{	/*a*/Sb1.renderer.enabled=true ;Sb2.renderer.enabled=true ;b.SetTextureOffset ("_MainTex", vv1);
+		{	/*a*/Sb1.renderer.enabled=true ;Sb2.renderer.enabled=true ;b.SetTextureOffset ("_MainTex", offset);
 			/*b*/Sc1.renderer.enabled=false;Sc2.renderer.enabled=false;
-				 /*c*/Sd1.renderer.enabled=true;Sd2.renderer.enabled=true;a.SetTextureOffset ("_MainTex", vv1); 
-				 c.SetTextureOffset ("_MainTex", -vv1);
-			/*d*/Sa1.renderer.enabled=false;	     e.SetTextureOffset("_MainTex", vv1);	
-			/*e*/Sa2.renderer.enabled=true ;      d.SetTextureOffset("_MainTex", -vv1);	
+				 /*c*/Sd1.renderer.enabled=true;Sd2.renderer.enabled=true;a.SetTextureOffset ("_MainTex", offset); 
+				 c.SetTextureOffset ("_MainTex", -offset);
+			/*d*/Sa1.renderer.enabled=false;	     e.SetTextureOffset("_MainTex", offset);	
+			/*e*/Sa2.renderer.enabled=true ;      d.SetTextureOffset("_MainTex", -offset);	
 		}
 		if(PowerType=="b2")
-		{	/*a*/Sb1.renderer.enabled=true ;Sb2.renderer.enabled=true ;b.SetTextureOffset ("_MainTex", vv1);
+		{	/*a*/Sb1.renderer.enabled=true ;Sb2.renderer.enabled=true ;b.SetTextureOffset ("_MainTex", offset);
 			/*b*/Sc1.renderer.enabled=false;Sc2.renderer.enabled=false ;
-				 /*c*/Sd1.renderer.enabled=true ;Sd2.renderer.enabled=true ;a.SetTextureOffset ("_MainTex", vv1); 
-				 c.SetTextureOffset ("_MainTex", -vv1);
-			/*d*/Sa1.renderer.enabled=false ;       e.SetTextureOffset("_MainTex", vv1);	
-			/*e*/Sa2.renderer.enabled=false;       d.SetTextureOffset("_MainTex", -vv1);	
+				 /*c*/Sd1.renderer.enabled=true ;Sd2.renderer.enabled=true ;a.SetTextureOffset ("_MainTex", offset); 
+				 c.SetTextureOffset ("_MainTex", -offset);
+			/*d*/Sa1.renderer.enabled=false ;       e.SetTextureOffset("_MainTex", offset);	
+			/*e*/Sa2.renderer.enabled=false;       d.SetTextureOffset("_MainTex", -offset);	
 		}
 		if(PowerType=="b3")
-		{	/*a*/Sb1.renderer.enabled=true ;Sb2.renderer.enabled=true ;b.SetTextureOffset ("_MainTex", vv1);
+		{	/*a*/Sb1.renderer.enabled=true ;Sb2.renderer.enabled=true ;b.SetTextureOffset ("_MainTex", offset);
 			/*b*/Sc1.renderer.enabled=true ;Sc2.renderer.enabled=true ;
-				 /*c*/Sd1.renderer.enabled=false;Sd2.renderer.enabled=false;a.SetTextureOffset ("_MainTex", vv1); 
-				 c.SetTextureOffset ("_MainTex", -vv1);
-			/*d*/Sa1.renderer.enabled=true ;	     ee.SetTextureOffset("_MainTex", vv1);	
-			/*e*/Sa2.renderer.enabled=false ;      dd.SetTextureOffset("_MainTex", -vv1);	
+				 /*c*/Sd1.renderer.enabled=false;Sd2.renderer.enabled=false;a.SetTextureOffset ("_MainTex", offset); 
+				 c.SetTextureOffset ("_MainTex", -offset);
+			/*d*/Sa1.renderer.enabled=true ;	     ee.SetTextureOffset("_MainTex", offset);	
+			/*e*/Sa2.renderer.enabled=false ;      dd.SetTextureOffset("_MainTex", -offset);	
 		}
 		
 		if(PowerType=="a9")
-		{	/*a*/Sb1.renderer.enabled=true ;Sb2.renderer.enabled=true ;b.SetTextureOffset ("_MainTex", vv1);
+		{	/*a*/Sb1.renderer.enabled=true ;Sb2.renderer.enabled=true ;b.SetTextureOffset ("_MainTex", offset);
 			/*b*/Sc1.renderer.enabled=true ;Sc2.renderer.enabled=true ;
-				 /*c*/Sd1.renderer.enabled=false;Sd2.renderer.enabled=false;a.SetTextureOffset ("_MainTex", vv1); 
-				 c.SetTextureOffset ("_MainTex", -vv1);
-			/*d*/Sa1.renderer.enabled=true ;	    e.SetTextureOffset("_MainTex", vv1);	
-			/*e*/Sa2.renderer.enabled=false ;      d.SetTextureOffset("_MainTex", -vv1);	
+				 /*c*/Sd1.renderer.enabled=false;Sd2.renderer.enabled=false;a.SetTextureOffset ("_MainTex", offset); 
+				 c.SetTextureOffset ("_MainTex", -offset);
+			/*d*/Sa1.renderer.enabled=true ;	    e.SetTextureOffset("_MainTex", offset);	
+			/*e*/Sa2.renderer.enabled=false ;      d.SetTextureOffset("_MainTex", -offset);	
 		}		
 		
 	}
