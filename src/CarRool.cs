@@ -19,21 +19,21 @@ public class CarRool : MonoBehaviour {
 	
 	void Update () {
 		if( GV.scences != 0 ){ return; }
-		GameObject x1 = GameObject.Find("Inif_000_b");
+		GameObject Inif_000_b = GameObject.Find("Inif_000_b");
 		if ( GV.car_360 == "s00" ) {
 			if ( GV.UIState == "b"	) {
 				x = 2f;
 				GV.UIState = "a";
 			}
-			x1.transform.localScale = new Vector3(305.9635f,229,0); 
-			x1.transform.position   = new Vector3(0,981,-7);
+			Inif_000_b.transform.localScale = new Vector3(305.9635f,229,0); 
+			Inif_000_b.transform.position   = new Vector3(0,981,-7);
 		}else{
 			if ( GV.UIState == "b"	) {
 				x = 10;
 				GV.UIState = "a";
 			}
-			x1.transform.localScale = new Vector3(305.9635f,184.45f,0); 
-			x1.transform.position   = new Vector3(0,998.7094f,-7);
+			Inif_000_b.transform.localScale = new Vector3(305.9635f,184.45f,0); 
+			Inif_000_b.transform.position   = new Vector3(0,998.7094f,-7);
 		}
 		if ( Input.touchCount< 1 && Input.GetMouseButton(0) ) {
 			x = x+(Input.GetAxis("Mouse X")*Time.deltaTime*SpeedX*10);

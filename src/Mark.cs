@@ -98,8 +98,8 @@ public class Mark : MonoBehaviour {
 		
 		// Drag scrolls the info text at a fifth of the pointer's vertical movement, clamped to y
 		// 200..432.6. Example: start y 250, pointer moves up 100 px, giving 250 + 20 = 270.
-		float c = Mathf.Clamp(b.y + (touch.y - a.y) * 0.2f, 200, 200 + 232.6f);
-		infotext.transform.position = new Vector3(infotext.transform.position.x, c, infotext.transform.position.z);
+		float y = Mathf.Clamp(b.y + (touch.y - a.y) * 0.2f, 200, 200 + 232.6f);
+		infotext.transform.position = new Vector3(infotext.transform.position.x, y, infotext.transform.position.z);
 
 	}
 	

@@ -16,7 +16,7 @@ public class OnClick : MonoBehaviour
 
     void Update()
 	{
-		GameObject cheack = null;
+		GameObject pressed = null;
 		Ray ray;
 		
 		if (Input.GetMouseButton(0))
@@ -30,7 +30,7 @@ public class OnClick : MonoBehaviour
 			{
 				if(hit.collider.tag == "UI")
 				{
-					cheack = hit.collider.gameObject;
+					pressed = hit.collider.gameObject;
 				}
 			}
 		}
@@ -43,15 +43,15 @@ public class OnClick : MonoBehaviour
 				{
 					if(hit.collider.tag == "UI")
 					{
-						cheack = hit.collider.gameObject;
+						pressed = hit.collider.gameObject;
 					}
 				}
 			}
 		}
 		
-		// Both mouse and touch may set cheack in one frame; the touch hit wins because it is
+		// Both mouse and touch may set pressed in one frame; the touch hit wins because it is
 		// checked second.
-		if(cheack != null){
+		if(pressed != null){
 			// All five sc objects must exist in the scene, otherwise the renderer access below
 			// throws.
 			GameObject sc1 = GameObject.Find("sc1");
@@ -61,13 +61,13 @@ public class OnClick : MonoBehaviour
 			GameObject sc5 = GameObject.Find("sc5");
 			// Exactly one sc renderer is enabled per button; B1 to B3 show the car, B4 and B5 hide
 			// it.
-			if(cheack.name == "B1" ){Scene = "1";sc1.renderer.enabled = true;sc2.renderer.enabled = false;sc3.renderer.enabled = false;sc4.renderer.enabled = false;sc5.renderer.enabled = false;hideCar(true);}
-			if(cheack.name == "B2" ){Scene = "2";sc1.renderer.enabled = false;sc2.renderer.enabled = true;sc3.renderer.enabled = false;sc4.renderer.enabled = false;sc5.renderer.enabled = false;hideCar(true);}
-			if(cheack.name == "B3" ){Scene = "3";sc1.renderer.enabled = false;sc2.renderer.enabled = false;sc3.renderer.enabled = true;sc4.renderer.enabled = false;sc5.renderer.enabled = false;hideCar(true);}
-			if(cheack.name == "B4" ){Scene = "4";sc1.renderer.enabled = false;sc2.renderer.enabled = false;sc3.renderer.enabled = false;sc4.renderer.enabled = true;sc5.renderer.enabled = false;hideCar(false);}
-			if(cheack.name == "B5" ){Scene = "5";sc1.renderer.enabled = false;sc2.renderer.enabled = false;sc3.renderer.enabled = false;sc4.renderer.enabled = false;sc5.renderer.enabled = true;hideCar(false);}
+			if(pressed.name == "B1" ){Scene = "1";sc1.renderer.enabled = true;sc2.renderer.enabled = false;sc3.renderer.enabled = false;sc4.renderer.enabled = false;sc5.renderer.enabled = false;hideCar(true);}
+			if(pressed.name == "B2" ){Scene = "2";sc1.renderer.enabled = false;sc2.renderer.enabled = true;sc3.renderer.enabled = false;sc4.renderer.enabled = false;sc5.renderer.enabled = false;hideCar(true);}
+			if(pressed.name == "B3" ){Scene = "3";sc1.renderer.enabled = false;sc2.renderer.enabled = false;sc3.renderer.enabled = true;sc4.renderer.enabled = false;sc5.renderer.enabled = false;hideCar(true);}
+			if(pressed.name == "B4" ){Scene = "4";sc1.renderer.enabled = false;sc2.renderer.enabled = false;sc3.renderer.enabled = false;sc4.renderer.enabled = true;sc5.renderer.enabled = false;hideCar(false);}
+			if(pressed.name == "B5" ){Scene = "5";sc1.renderer.enabled = false;sc2.renderer.enabled = false;sc3.renderer.enabled = false;sc4.renderer.enabled = false;sc5.renderer.enabled = true;hideCar(false);}
 			
-			print(cheack.name);
+			print(pressed.name);
 		}
 	}
 	

@@ -254,8 +254,8 @@ void hideRefObj()
 	{
 		// Rest spot is the object named with the first character replaced by "C", so
 		// "V_002_Wheel_B" rests at "C_002_Wheel_B".
-		GameObject soildO = GameObject.Find("C"+obj.name.Substring(1));
-		obj.transform.position = soildO.transform.position;
+		GameObject slot = GameObject.Find("C"+obj.name.Substring(1));
+		obj.transform.position = slot.transform.position;
 		
 		Transform[] chObj = obj.GetComponentsInChildren<Transform>();
 		foreach(Transform g in chObj)
@@ -462,14 +462,14 @@ void hideRefObj()
 				GameObject[] objWithTag = GameObject.FindGameObjectsWithTag("Car");
 				foreach(GameObject obj in objWithTag)
 				{
-					GameObject soildO = GameObject.Find("C"+obj.name.Substring(1));
+					GameObject slot = GameObject.Find("C"+obj.name.Substring(1));
 					
-					if(obj.transform.position != soildO.transform.position)
+					if(obj.transform.position != slot.transform.position)
 					{
 						// The picture is found by the id at index 2 of the car name, so
 						// "V_003_Wheel_C" restores "img_003".
 						GameObject.Find("img_"+obj.name.Substring(2,3)).renderer.enabled = true;
-						obj.transform.position = soildO.transform.position;
+						obj.transform.position = slot.transform.position;
 						
 						Transform[] chObj = obj.GetComponentsInChildren<Transform>();
 						foreach(Transform g in chObj)

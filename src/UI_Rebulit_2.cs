@@ -76,8 +76,8 @@ public class UI_Rebulit_2 : MonoBehaviour {
 	/// line throws.
 	/// </summary>
 	public void hideObj ( GameObject obj ) {
-		GameObject parObj = GameObject.Find("C"+obj.name.Substring(1) );
-		obj.transform.position = parObj.transform.position;
+		GameObject slot = GameObject.Find("C"+obj.name.Substring(1) );
+		obj.transform.position = slot.transform.position;
 		ObjView(obj,false);
 	}
 	
@@ -299,9 +299,9 @@ public class UI_Rebulit_2 : MonoBehaviour {
 					showRefObj("C_"+hitOjb.name.Substring(4,3));
 				}
 
-				float time = Vector3.Distance(Camera.main.transform.position, GV.target.position);
-				Vector3 wolrd = Camera.main.ScreenToWorldPoint(new Vector3(PosB_mouse.x,PosB_mouse.y,time));
-				babala.transform.position = wolrd;
+				float distance = Vector3.Distance(Camera.main.transform.position, GV.target.position);
+				Vector3 world = Camera.main.ScreenToWorldPoint(new Vector3(PosB_mouse.x,PosB_mouse.y,distance));
+				babala.transform.position = world;
 			}
 		}
 	}
@@ -439,15 +439,15 @@ public class UI_Rebulit_2 : MonoBehaviour {
 		}
 			GameObject[] objs = GameObject.FindGameObjectsWithTag("Car");
 			foreach( GameObject o in objs ){
-				GameObject J = GameObject.Find("C"+o.name.Substring(1));
-				if ( o.transform.position != J.transform.position ) {
-					foreach( Transform r in J.GetComponentsInChildren<Transform>() ){
-						if ( r.name != J.name ){
+				GameObject slot = GameObject.Find("C"+o.name.Substring(1));
+				if ( o.transform.position != slot.transform.position ) {
+					foreach( Transform r in slot.GetComponentsInChildren<Transform>() ){
+						if ( r.name != slot.name ){
 							r.renderer.enabled = false;
 						}
 					}
 				GameObject.Find("img_"+o.name.Substring(2,3)).renderer.enabled = true;
-				o.transform.position = J.transform.position;
+				o.transform.position = slot.transform.position;
 				foreach( Transform r in o.GetComponentsInChildren<Transform>() ){
 					if ( r.name != o.name ){
 						r.renderer.enabled = false;

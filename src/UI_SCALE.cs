@@ -16,11 +16,11 @@ public class UI_SCALE : MonoBehaviour {
 		
 		ObjList = GameObject.FindGameObjectsWithTag("UI");
 		//調整齒輪UI大小
-		Vector3 obLB_p = this.camera.ScreenToWorldPoint(new Vector3(0,0,0));
+		Vector3 bottomLeft = this.camera.ScreenToWorldPoint(new Vector3(0,0,0));
 		GameObject UI_G = GameObject.Find("UI_Grp");
 		// The screen's bottom-left world point is negative in x and y when the camera is centred,
 		// so the minus signs give positive scales.
-		UI_G.transform.localScale = new Vector3(-obLB_p.x/UI_Original.x*2	,-obLB_p.y/UI_Original.y*2,1);
+		UI_G.transform.localScale = new Vector3(-bottomLeft.x/UI_Original.x*2	,-bottomLeft.y/UI_Original.y*2,1);
 		
 		foreach(GameObject obj in ObjList)
 		{

@@ -37,11 +37,11 @@ public class UI_Size : MonoBehaviour {
 	void Update ( ) {
 		// Widths scale by the change in aspect, e.g. 1920x1080 gives 1.778/1.702, about 1.04 times
 		// as wide.
-		float defaultScale = size.x/size.y;
-		float CurrentScale = (float) Screen.width/(float) Screen.height;
+		float defaultAspect = size.x/size.y;
+		float currentAspect = (float) Screen.width/(float) Screen.height;
 		int o = 0;
 		foreach( GameObject UI in UI_a ){
-			UI.transform.localScale = new Vector3(initScale[o].x*CurrentScale/defaultScale,initScale[o].y,1);
+			UI.transform.localScale = new Vector3(initScale[o].x*currentAspect/defaultAspect,initScale[o].y,1);
 			o++;
 		}
 	

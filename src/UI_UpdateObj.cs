@@ -35,12 +35,12 @@ public class UI_UpdateObj : MonoBehaviour {
 	void Start () {
 		GameObject obj = GameObject.Find("Obj_Size");
 		localScale = obj.transform.localScale;
-		Vector3 obRT_p = camera.ScreenToWorldPoint(new Vector3(Screen.width,0,-(this.transform.position.z)));
+		Vector3 bottomRight = camera.ScreenToWorldPoint(new Vector3(Screen.width,0,-(this.transform.position.z)));
 		
 		GameObject UI_Obj = GameObject.Find("UI_Grp_Obj");
 		// Aligns the group's right edge with the screen's right edge by centring it half its width
 		// in from that side.
-		UI_Obj.transform.position = new Vector3(obRT_p.x-(localScale.x/2) ,obj.transform.position.y,0);
+		UI_Obj.transform.position = new Vector3(bottomRight.x-(localScale.x/2) ,obj.transform.position.y,0);
 		tr = UI_Obj.transform.position;
 		
 		MoveObj = GameObject.Find("ObjMove");
