@@ -121,26 +121,26 @@ public class Host
 		if (!Input.mouseHeld) Input.touches = new Touch[0];
 	}
 
-	static Touch T(TouchPhase phase, Vector2 at, Vector2 delta) { return new Touch { phase = phase, position = at, deltaPosition = delta }; }
+	static Touch Finger(TouchPhase phase, Vector2 at, Vector2 delta) { return new Touch { phase = phase, position = at, deltaPosition = delta }; }
 
 	void Swipe(Vector2 from, Vector2 move, int steps)
 	{
 		Vector2 step = steps > 0 ? move / steps : new Vector2(), at = from;
-		Touches(T(TouchPhase.Began, at, new Vector2()));
-		for (int i = 0; i < steps; i++) { at = at + step; Touches(T(TouchPhase.Moved, at, step)); }
-		Touches(T(TouchPhase.Ended, at, new Vector2()));
+		Touches(Finger(TouchPhase.Began, at, new Vector2()));
+		for (int i = 0; i < steps; i++) { at = at + step; Touches(Finger(TouchPhase.Moved, at, step)); }
+		Touches(Finger(TouchPhase.Ended, at, new Vector2()));
 	}
 
 	void Pinch(float spread, int steps)
 	{
 		Vector2 c = new Vector2(Screen.width / 2, Screen.height / 2), half = new Vector2(50, 0), step = new Vector2(spread / steps / 2, 0);
-		Touches(T(TouchPhase.Began, c - half, new Vector2()), T(TouchPhase.Began, c + half, new Vector2()));
+		Touches(Finger(TouchPhase.Began, c - half, new Vector2()), Finger(TouchPhase.Began, c + half, new Vector2()));
 		for (int i = 0; i < steps; i++)
 		{
 			half = half + step;
-			Touches(T(TouchPhase.Moved, c - half, -step), T(TouchPhase.Moved, c + half, step));
+			Touches(Finger(TouchPhase.Moved, c - half, -step), Finger(TouchPhase.Moved, c + half, step));
 		}
-		Touches(T(TouchPhase.Ended, c - half, new Vector2()), T(TouchPhase.Ended, c + half, new Vector2()));
+		Touches(Finger(TouchPhase.Ended, c - half, new Vector2()), Finger(TouchPhase.Ended, c + half, new Vector2()));
 	}
 
 	static GameObject Named(string name) { return Engine.objects.FirstOrDefault(g => g.name == name); }

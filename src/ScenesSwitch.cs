@@ -775,8 +775,8 @@ void UI_Hi(int test)
 		madaShow(false);
 		
 		Material bodyMaterial=Resources.Load ("Car_Body")as Material;
-		Texture mmt=Resources.Load("clear")as Texture;
-		bodyMaterial.SetTexture("_MainTex" , mmt);
+		Texture clearMap=Resources.Load("clear")as Texture;
+		bodyMaterial.SetTexture("_MainTex" , clearMap);
 		bodyMaterial.SetColor("_MainTint" , new Color(1f,1f,1f,1));
         	bodyMaterial.SetColor("_SpecColor" , new Color(0.4f, 0.4f, 0.4f, 0.25f));
 	}
@@ -810,8 +810,8 @@ void UI_Hi(int test)
 		InitCameras_SC1();
 
 		Material bodyMaterial=Resources.Load ("Car_Body")as Material;
-		Texture mmt=Resources.Load("clear")as Texture;
-		bodyMaterial.SetTexture("_MainTex" , mmt);
+		Texture clearMap=Resources.Load("clear")as Texture;
+		bodyMaterial.SetTexture("_MainTex" , clearMap);
 		bodyMaterial.SetColor("_MainTint" , new Color(1f,1f,1f,1));
         	bodyMaterial.SetColor("_SpecColor" , new Color(0.4f, 0.4f, 0.4f, 0.25f));
 
