@@ -46,10 +46,10 @@ public class UI_Size : MonoBehaviour {
 		}
 	
 		GameObject cam = GameObject.Find("Camera_UI");
-		// The bottom-left corner of the screen in world space; its mirror image bottomRight pins each
-		// "UI_M" object to the bottom-right corner.
-		Vector3 pos = cam.camera.ScreenToWorldPoint(new Vector3(0,0,0));
-		Vector3 bottomRight = new Vector3(-pos.x,pos.y,0);
+		// The bottom-left corner of the screen in world space; its mirror image bottomRight pins
+		// each "UI_M" object to the bottom-right corner.
+		Vector3 bottomLeft = cam.camera.ScreenToWorldPoint(new Vector3(0,0,0));
+		Vector3 bottomRight = new Vector3(-bottomLeft.x,bottomLeft.y,0);
 		foreach( GameObject UI in UI_b ){
 			UI.transform.position = bottomRight;
 		}
