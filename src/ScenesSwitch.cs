@@ -1305,11 +1305,10 @@ void UI_Hi(int test)
 	{
 		GameObject clockFace=GameObject.Find("UI_Clocks");
 		GameObject startButton=GameObject.Find("startButton");
-		HigScore  HS=GameObject.Find("Scenes").GetComponent("HigScore")as HigScore;
 
 		if(test)
 		{
-			HS.clock=false;
+			HSS.clock=false;
 			startButton.GetComponent<TextMesh>().text ="开始";
 
 			clockFace.renderer.material.color= new Color(1f, 1f, 1f, 1f);
@@ -1573,10 +1572,9 @@ public void Light_On(bool test){
 		GameObject[] icons=GameObject.FindGameObjectsWithTag("Pic");
 		foreach (GameObject tt in icons)
 			{			tt.renderer.enabled=true;}
-		HigScore HS=GameObject.Find("Scenes").GetComponent("HigScore")as HigScore;
 		// Hides the car part icons' counterpart state by resetting the count to 0 before the first
 		// part is revealed.
-		HS.carnum=0;
+		HSS.carnum=0;
 		GameObject.Find ("Shader_a").renderer.enabled=false;
 		float pause = 1f;
 		UIRE.Stop=new Vector3(-274,-82.55096f,0);
